@@ -8,8 +8,8 @@ namespace Otwornice
 {
     public class Generate3dOGL
     {
-        public static string textureName = Otwornice.homeDir + "\\texture.bmp";
-        static string holeTexture = Otwornice.homeDir + "\\hole.bmp";
+        public static string textureName = Otwornice.homeDir + "/texture.bmp";
+        static string holeTexture = Otwornice.homeDir + "/hole.bmp";
         public static double oddalenie = 0.0;
 
         public static bool light0,light1,light2;

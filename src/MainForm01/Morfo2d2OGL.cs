@@ -101,7 +101,7 @@ namespace Otwornice
 						{
 							Tao.OpenGl.Gl.glPointSize(1);
 							Tao.OpenGl.Gl.glColor3ub(1,(byte)(i+1),(byte)(j+1));
-							Otwornice.GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, true);
+							GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, true);
 						}
 						else
 						{
@@ -109,7 +109,7 @@ namespace Otwornice
 							{
 								if((int)przestrzenDoPokazania.X==i && (int)przestrzenDoPokazania.Y == j)
 								{
-									Otwornice.GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
+									GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
 									Tao.OpenGl.Gl.glPointSize(3);
 									Tao.OpenGl.Gl.glColor3d(0,0,1);
 									Tao.OpenGl.Gl.glBegin(Tao.OpenGl.Gl.GL_POINTS);
@@ -119,11 +119,11 @@ namespace Otwornice
 									Tao.OpenGl.Gl.glPointSize(1);
 								}//if
 								else
-									Otwornice.GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, new double[3] {0.6f, 0, 0});
+									GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, new double[3] {0.6f, 0, 0});
 							}//if
 							else
 							{
-								Otwornice.GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
+								GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
 								Tao.OpenGl.Gl.glPointSize(3);
 								Tao.OpenGl.Gl.glColor3d(0,0,1);
 								Tao.OpenGl.Gl.glBegin(Tao.OpenGl.Gl.GL_POINTS);

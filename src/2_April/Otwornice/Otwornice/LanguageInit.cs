@@ -10,9 +10,9 @@ namespace Otwornice
         {
             try
             {
-                fileTest = new FileStream(".\\language.ini", FileMode.Open);
+                fileTest = new FileStream("./language.ini", FileMode.Open);
                 fileTest.Close();
-                PropertiesReader iniFile = new PropertiesReader(".\\language.ini");
+                PropertiesReader iniFile = new PropertiesReader("./language.ini");
                 if (iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "title") != "") LanguageStrings.title = iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "title");
                 if (iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "version") != "") LanguageStrings.version = iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "version");
                 if (iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "3d") != "") LanguageStrings.zakladka3d = iniFile.IniReadValue("FORAMINIFERA_LANG_FILE", "3d");
