@@ -130,6 +130,7 @@ namespace Otwornice
         {
             for (int i = 0; i < parametry3d.liczba_kul; i++)
             {
+                Gl.glEnable(Gl.GL_TEXTURE_2D);//drawSphere wylacza teksture
                 GeneracjaSfer3D.drawchamb(komory[i].points, komory[i].srodekX, komory[i].srodekY, komory[i].srodekZ);
                 GeneracjaSfer3D.drawSphere(komory[i].otwrX, komory[i].otwrY, komory[i].otwrZ, komory[i].promien / 17f);
             }

@@ -613,6 +613,7 @@ namespace Otwornice
 			for(int i=0; i<ile; ++i)
 				Gl.glVertex3f(Generate3dOGL.komory[i].otwrX, Generate3dOGL.komory[i].otwrY, Generate3dOGL.komory[i].otwrZ);
 			Gl.glEnd();
+			Gl.glColor3f(1.0f, 1.0f, 1.0f);
 			Gl.glEnable(Gl.GL_LIGHTING);
 		}
 	}
