@@ -100,7 +100,7 @@ namespace Otwornice
             }
             Gl.glEnable(Gl.GL_LIGHTING);
             Gl.glEnable(Gl.GL_TEXTURE_2D);
-            Generate3dOGL.changeTexture();
+            Gl.glBindTexture(Gl.GL_TEXTURE_2D, Generate3dOGL.texture[0]);//changeTexture() wczytywal teksture i przerysowywal widok bez konca
 
             srodki = new Srodek[Morfo3d2.osX, Morfo3d2.osY];
             double tmpX = -(Morfo3d2.osX / 2) * odsuniecieX;
