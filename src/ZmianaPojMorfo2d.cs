@@ -129,7 +129,6 @@ namespace Otwornice
 			this.textBox15.Name = "textBox15";
 			this.textBox15.Size = new System.Drawing.Size(56, 20);
 			this.textBox15.TabIndex = 152;
-			this.textBox15.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.textBox15.Value = new System.Decimal(new int[] {
 																	1,
 																	0,
@@ -158,7 +157,6 @@ namespace Otwornice
 			this.textBox17.Name = "textBox17";
 			this.textBox17.Size = new System.Drawing.Size(56, 20);
 			this.textBox17.TabIndex = 156;
-			this.textBox17.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.textBox17.Value = new System.Decimal(new int[] {
 																	1,
 																	0,
@@ -187,7 +185,6 @@ namespace Otwornice
 			this.textBox18.Name = "textBox18";
 			this.textBox18.Size = new System.Drawing.Size(56, 20);
 			this.textBox18.TabIndex = 155;
-			this.textBox18.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.textBox18.Value = new System.Decimal(new int[] {
 																	1,
 																	0,
@@ -210,7 +207,6 @@ namespace Otwornice
 			this.textBox20.Name = "textBox20";
 			this.textBox20.Size = new System.Drawing.Size(56, 20);
 			this.textBox20.TabIndex = 153;
-			this.textBox20.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.textBox20.Value = new System.Decimal(new int[] {
 																	30,
 																	0,
@@ -239,7 +235,6 @@ namespace Otwornice
 			this.textBox21.Name = "textBox21";
 			this.textBox21.Size = new System.Drawing.Size(56, 20);
 			this.textBox21.TabIndex = 151;
-			this.textBox21.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.textBox21.Value = new System.Decimal(new int[] {
 																	1,
 																	0,
