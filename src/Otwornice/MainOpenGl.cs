@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Tao.OpenGl;
 using Tao.FreeGlut;
@@ -16,6 +17,11 @@ namespace Otwornice
 
         private static bool wPetli = false;
 
+        [DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string plik, int tryb);
+        [DllImport("libdl.so.2")]
+        private static extern IntPtr dlsym(IntPtr biblioteka, string nazwa);
+
         [STAThread]
         public static void Main()
         {
@@ -29,6 +35,9 @@ namespace Otwornice
             Glut.glutInitWindowSize(600, 600);
             Glut.glutInitWindowPosition(formularz.Width + 20, 0);
             Glut.glutCreateWindow(LanguageStrings.title);
+            //freeglut poza Windows zna czcionke po adresie symbolu, nie po numerze 8
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                typeof(Glut).GetField("GLUT_BITMAP_HELVETICA_18").SetValue(null, dlsym(dlopen("libglut.so.3.12", 1), "glutBitmapHelvetica18"));
             Generate3dOGL.prepareEnvironment3d();
 
             Glut.glutDisplayFunc(display);
@@ -92,6 +101,7 @@ namespace Otwornice
         {
             double proporcja = (double)w / h;
             Gl.glDisable(Gl.GL_DEPTH_TEST);
+            Gl.glDisable(Gl.GL_TEXTURE_2D);
             Gl.glViewport(0, 0, w, h);
             Gl.glMatrixMode(Gl.GL_PROJECTION);
             Gl.glLoadIdentity();
