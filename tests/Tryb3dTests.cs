@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static Otwornice.Tests.Pomoc;
+
+namespace Otwornice.Tests
+{
+    public class Tryb3dTests
+    {
+        static void Wypelnij(Otwornice f, string komory, string tf, string gf, string fi, string beta)
+        {
+            Pole<NumericUpDown>(f, "numericUpDown1").Value = Convert.ToDecimal(komory);
+            Wpisz(f, "textBox1", tf);
+            Wpisz(f, "textBox2", gf);
+            Wpisz(f, "textBox3", fi);
+            Wpisz(f, "textBox4", beta);
+        }
+
+        [Fact]
+        public void GenerateGrowsChambersByGfWithAperturesOnTheirSurfaces()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "6", "0.5", "1.2", "30", "20");
+                Klik(f, "button1");
+
+                Komora3d[] k = Generate3dOGL.komory;
+                Assert.Equal(6, f.parametry3d.liczba_kul);
+                Assert.Equal("3d", MainOpenGl.typGrafiki);
+                Assert.Equal(1.0, k[0].promien, 5);
+                for (int i = 0; i < 6; i++)
+                {
+                    if (i > 0)
+                        Assert.Equal(1.2 * k[i - 1].promien, k[i].promien, 4);
+                    Assert.Equal(k[i].promien, Odl(k[i].otwrX, k[i].otwrY, k[i].otwrZ, k[i].srodekX, k[i].srodekY, k[i].srodekZ), 3);
+                }
+            }
+        }
+
+        [Fact]
+        public void MaximumDeviationVariesEachChamberWithinItsShare()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "30", "0.5", "1.2", "30", "20");
+                Pole<NumericUpDown>(f, "numericUpDown2").Value = 20;
+                Klik(f, "button1");
+
+                double[] tf = f.parametry3d.parametryKul3d.Take(30).Select(p => p.div_vector_length).ToArray();
+                Assert.All(tf, v => Assert.InRange(v, 0.4, 0.6));
+                Assert.True(tf.Distinct().Count() > 1);
+                Assert.All(f.parametry3d.parametryKul3d.Take(30), p => Assert.Equal(1.2, p.div_radius_length));
+                Assert.All(f.parametry3d.parametryKul3d.Take(30), p => Assert.Equal(30 * 0.01745329, p.alpha, 8));
+            }
+        }
+
+        [Fact]
+        public void TearingOffLiftsTheClampsOnRadiusAndTranslocation()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "2", "2", "0.05", "0", "0");
+                Klik(f, "button1");
+                Komora3d[] k = Generate3dOGL.komory;
+                Assert.Equal(0.1, k[1].promien, 5);//ZA_MALO
+                Assert.Equal(0.75 * 0.1, Odl(k[0].otwrX, k[0].otwrY, k[0].otwrZ, k[1].srodekX, k[1].srodekY, k[1].srodekZ), 4);//ZA_DUZO
+
+                Pole<CheckBox>(f, "checkBox4").Checked = true;
+                Klik(f, "button1");
+                k = Generate3dOGL.komory;
+                Assert.True(Otwornice.odrywanie3d);
+                Assert.Equal(0.05, k[1].promien, 5);
+                Assert.Equal(2 * 0.05, Odl(k[0].otwrX, k[0].otwrY, k[0].otwrZ, k[1].srodekX, k[1].srodekY, k[1].srodekZ), 4);
+                Otwornice.odrywanie3d = false;
+            }
+        }
+
+        [Fact]
+        public void SavedModelLoadsBackWithTheSameChambersAndFields()
+        {
+            string plik = Path.GetTempFileName();
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "7", "0.6", "1.15", "25", "40");
+                Pole<NumericUpDown>(f, "numericUpDown3").Value = 10;
+                Klik(f, "button1");
+                Komora3d[] przed = Generate3dOGL.komory;
+                SaveLoad3d.save3dParams(plik, f.parametry3d);
+
+                Wypelnij(f, "3", "0.3", "1.5", "10", "10");
+                Klik(f, "button1");
+                Wywolaj(f, "wczytaj3d", plik);
+
+                Komora3d[] po = Generate3dOGL.komory;
+                Assert.Equal(7, po.Length);
+                for (int i = 0; i < 7; i++)
+                {
+                    Assert.Equal(przed[i].promien, po[i].promien, 4);
+                    Assert.Equal(przed[i].otwrX, po[i].otwrX, 4);
+                    Assert.Equal(przed[i].otwrY, po[i].otwrY, 4);
+                    Assert.Equal(przed[i].otwrZ, po[i].otwrZ, 4);
+                    Assert.Equal(przed[i].points.Length, po[i].points.Length);
+                }
+                Assert.Equal("0.6", Pole<TextBox>(f, "textBox1").Text);
+                Assert.Equal(7, Pole<NumericUpDown>(f, "numericUpDown1").Value);
+                Assert.Equal(10, Pole<NumericUpDown>(f, "numericUpDown3").Value);
+
+                Pole<NumericUpDown>(f, "numericUpDown1").Value = 12;//wiecej komor niz w pliku
+                Klik(f, "button1");
+                Assert.Equal(12, Generate3dOGL.komory.Length);
+            }
+            File.Delete(plik);
+        }
+
+        [Fact]
+        public void EndingsReportGivesTheDistancesBetweenConsecutiveApertures()
+        {
+            string plik = Path.GetTempFileName();
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "4", "0.5", "1.3", "30", "20");
+                Klik(f, "button1");
+                Ujscia.ujscia3d(plik, f.parametry3d);
+
+                Komora3d[] k = Generate3dOGL.komory;
+                string[] wiersze = File.ReadAllLines(plik).Where(w => w.StartsWith("|      0")).ToArray();
+                Assert.Equal(3, wiersze.Length);
+                for (int i = 1; i < 4; i++)
+                {
+                    double odl = Odl(k[i].otwrX, k[i].otwrY, k[i].otwrZ, k[i - 1].otwrX, k[i - 1].otwrY, k[i - 1].otwrZ);
+                    string[] kolumny = wiersze[i - 1].Split('|');
+                    Assert.Equal(i.ToString("00"), kolumny[1].Trim());
+                    Assert.Equal(odl.ToString("##00.00"), kolumny[3].Trim());
+                }
+            }
+            File.Delete(plik);
+        }
+    }
+}
