@@ -36,6 +36,12 @@ namespace Otwornice.Tests
                         Assert.Equal(1.2 * k[i - 1].promien, k[i].promien, 4);
                     Assert.Equal(k[i].promien, Odl(k[i].otwrX, k[i].otwrY, k[i].otwrZ, k[i].srodekX, k[i].srodekY, k[i].srodekZ), 3);
                 }
+                //srodek widoku: polowa zasiegu x i y ostatniej komory, min i max od 0
+                double[,] p = k[5].points;
+                double[] x = Enumerable.Range(0, p.GetLength(0)).Select(j => p[j, 0]).Append(0).ToArray();
+                double[] y = Enumerable.Range(0, p.GetLength(0)).Select(j => p[j, 1]).Append(0).ToArray();
+                Assert.Equal((x.Max() + x.Min()) / 2, f.parametry3d.centerX, 6);
+                Assert.Equal((y.Max() + y.Min()) / 2, f.parametry3d.centerY, 6);
             }
         }
 

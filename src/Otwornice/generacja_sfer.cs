@@ -98,7 +98,7 @@ namespace Otwornice
 			//---------------------------------------------------------
 
 			//chamber's surface generating + calculation of morpho's each area's width
-			komory[ktora].points = generate_points(komory[ktora], ktora, parametryKul3d, parametry3d.centerX, parametry3d.centerY);
+			komory[ktora].points = generate_points(komory[ktora], ktora, parametryKul3d, ref parametry3d.centerX, ref parametry3d.centerY);
 
 			//next hole position determining
 			search_hid(ktora, komory, parametryKul3d);
@@ -124,7 +124,7 @@ namespace Otwornice
 		}
 
 		//generuje punkty komory na danej kuli i wylicza szerokosc w kazdym miejscu morfologii
-		public static double[,] generate_points(Komora3d komora, int ktora, ParametryKuli3d[] parametryKul3d, double centerX, double centerY)
+		public static double[,] generate_points(Komora3d komora, int ktora, ParametryKuli3d[] parametryKul3d, ref double centerX, ref double centerY)
 		{
 			float r = komora.promien;
 			float x = komora.srodekX;
@@ -317,7 +317,7 @@ namespace Otwornice
 			sfera1st.beta = 0;
 			sfera1st.fi = 0;
 
-			sfera1st.points= generate_points(sfera1st, 0, parametry3d.parametryKul3d, parametry3d.centerX, parametry3d.centerY);
+			sfera1st.points= generate_points(sfera1st, 0, parametry3d.parametryKul3d, ref parametry3d.centerX, ref parametry3d.centerY);
 
 			return sfera1st;
 		}
