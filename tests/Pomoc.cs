@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using Tao.FreeGlut;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,6 +38,27 @@ namespace Otwornice.Tests
         {
             GeneracjaSfer3D.wypelnij_cos_i_sin();
             return new Otwornice();
+        }
+
+        static bool widok = false;
+
+        //okno widoku jak w MainOpenGl.Main, raz na proces (freeglut inicjuje sie raz)
+        public static void Widok(Otwornice formularz)
+        {
+            if (!widok)
+            {
+                //texture.bmp i hole.bmp leza obok testow, nie obok testhost
+                Otwornice.homeDir = AppDomain.CurrentDomain.BaseDirectory;
+                Generate3dOGL.textureName = Otwornice.homeDir + "/texture.bmp";
+                typeof(Generate3dOGL).GetField("holeTexture", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Otwornice.homeDir + "/hole.bmp");
+                Glut.glutInit();
+                Glut.glutInitDisplayMode(Glut.GLUT_DOUBLE | Glut.GLUT_RGB | Glut.GLUT_DEPTH);
+                Glut.glutInitWindowSize(600, 600);
+                Glut.glutCreateWindow(LanguageStrings.title);
+                Generate3dOGL.prepareEnvironment3d();
+                widok = true;
+            }
+            MainOpenGl.formularz = formularz;
         }
 
         public static double Odl(float x1, float y1, float z1, float x2, float y2, float z2)
