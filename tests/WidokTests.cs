@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Windows.Forms;
 using Tao.FreeGlut;
 using Xunit;
 using static Otwornice.Tests.Pomoc;
