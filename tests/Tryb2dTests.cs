@@ -37,6 +37,43 @@ namespace Otwornice.Tests
             }
         }
 
+        //czy (x, y) lezy w wielokacie punktow komory, rozciagnietym od jej srodka o skala
+        static bool Wewnatrz(Komora2d k, double skala, double x, double y)
+        {
+            bool w = false;
+            for (int i = 0, j = GeneracjaOkregow2d.LICZBA_PUNKTOW - 1; i < GeneracjaOkregow2d.LICZBA_PUNKTOW; j = i++)
+            {
+                double xi = k.srodekX + (k.points[i, 0] - k.srodekX) * skala, yi = k.srodekY + (k.points[i, 1] - k.srodekY) * skala;
+                double xj = k.srodekX + (k.points[j, 0] - k.srodekX) * skala, yj = k.srodekY + (k.points[j, 1] - k.srodekY) * skala;
+                if ((yi > y) != (yj > y) && x < (xj - xi) * (y - yi) / (yj - yi) + xi)
+                    w = !w;
+            }
+            return w;
+        }
+
+        [Fact]
+        public void GenerateHidesTheOutlineInsideEarlierStretchedChambersAsDrawn()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "8", "0.5", "1.1", "30");
+                Wpisz(f, "textBox11", "1.2");
+                Wpisz(f, "textBox12", "1.1");
+                Klik(f, "button8");
+
+                Komora2d[] k = Generate2dOGL.komory;
+                for (int n = 1; n < 8; n++)
+                    for (int j = 0; j < GeneracjaOkregow2d.LICZBA_PUNKTOW; j++)
+                    {
+                        double x = k[n].points[j, 0], y = k[n].points[j, 1];
+                        if (Enumerable.Range(0, n).Any(i => Wewnatrz(k[i], 0.999, x, y)))
+                            Assert.Equal(0, k[n].points[j, 2]);
+                        else if (!Enumerable.Range(0, n).Any(i => Wewnatrz(k[i], 1.001, x, y)))
+                            Assert.Equal(1, k[n].points[j, 2]);
+                    }
+            }
+        }
+
         [Fact]
         public void SavedModelLoadsBackWithTheSameChambersAndFields()
         {

@@ -187,9 +187,15 @@ namespace Otwornice
             if (nr != 0)
             {
 
-
+                double kxLacz = 1, kyLacz = 1;
                 for (int i = 0; i < nr; i++)
                 {
+                    //obrys i-tej komory jak w generate_points: laczne kx, ky i obrot o katOdchylu
+                    if (i > 0)
+                    {
+                        kxLacz *= parametryKul2d[i].kx;
+                        kyLacz *= parametryKul2d[i].ky;
+                    }
                     for (int j = 0; j < LICZBA_PUNKTOW; j++)
                     {
                         double tempX = sfery[nr].points[j, 0];
@@ -201,9 +207,9 @@ namespace Otwornice
                         double rmX = 0;
 						double rmY=0;
 
-                        if (!(parametryKul2d[i].kx == 1))
+                        if (!(parametryKul2d[i].kx == 1 && parametryKul2d[i].ky == 1))
                         {
-                            rmX = parametryKul2d[i].kx* parametryKul2d[i].kx;
+                            rmX = kxLacz * kxLacz;
 
                         }
                         else
@@ -211,17 +217,20 @@ namespace Otwornice
                             rmX = sfery[i].promien*sfery[i].promien;
                         }
 
-                        if (!(parametryKul2d[i].ky == 1))
+                        if (!(parametryKul2d[i].kx == 1 && parametryKul2d[i].ky == 1))
                         {
-                            rmY = parametryKul2d[i].ky* parametryKul2d[i].ky;
+                            rmY = kyLacz * kyLacz;
                         }
                         else
                         {
                             rmY = sfery[i].promien * sfery[i].promien;
                         }
 
-                        double abcX = (tempX - cenX) * (tempX - cenX);
-                        double abcY = (tempY - cenY) * (tempY - cenY);
+                        double alfa = sfery[i].katOdchylu;
+                        double dX = (tempX - cenX) * Math.Cos(alfa) + (tempY - cenY) * Math.Sin(alfa);
+                        double dY = (tempY - cenY) * Math.Cos(alfa) - (tempX - cenX) * Math.Sin(alfa);
+                        double abcX = dX * dX;
+                        double abcY = dY * dY;
 
                         double temp = (abcX/rmX + abcY / rmY);
                         if (temp <= 1)
