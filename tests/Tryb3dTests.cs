@@ -46,6 +46,44 @@ namespace Otwornice.Tests
         }
 
         [Fact]
+        public void GenerateHidesTheSurfaceInsideEarlierStretchedChambersAsDrawn()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Wypelnij(f, "6", "0.5", "1.1", "30", "20");
+                Wpisz(f, "textBox5", "1.2");
+                Wpisz(f, "textBox6", "1.1");
+                Klik(f, "button1");
+
+                Komora3d[] k = Generate3dOGL.komory;
+                //polosie narysowanej komory z zasiegu jej punktow
+                double[][] os = k.Select(kom => Enumerable.Range(0, 3).Select(a =>
+                {
+                    double[] v = Enumerable.Range(0, GeneracjaSfer3D.ILOSC).Select(j => kom.points[j, a]).ToArray();
+                    return (v.Max() - v.Min()) / 2;
+                }).ToArray()).ToArray();
+                for (int n = 1; n < 6; n++)
+                {
+                    double najblizszy = double.MaxValue;
+                    for (int j = 0; j < GeneracjaSfer3D.ILOSC; j++)
+                    {
+                        double[] p = { k[n].points[j, 0], k[n].points[j, 1], k[n].points[j, 2] };
+                        double suma = Enumerable.Range(0, n).Min(i => Math.Pow((p[0] - k[i].srodekX) / os[i][0], 2)
+                            + Math.Pow((p[1] - k[i].srodekY) / os[i][1], 2) + Math.Pow((p[2] - k[i].srodekZ) / os[i][2], 2));
+                        if (suma < GeneracjaSfer3D.thick_ratio * 0.999)
+                            Assert.Equal(0, k[n].points[j, 3]);
+                        if (suma > GeneracjaSfer3D.thick_ratio * 1.001)
+                            Assert.Equal(1, k[n].points[j, 3]);
+                        //ujscie: najblizszy poprzedniemu widoczny punkt poza wczesniejszymi komorami (1.1)
+                        if (k[n].points[j, 3] != 0 && suma >= 1.1)
+                            najblizszy = Math.Min(najblizszy, Odl((float)p[0], (float)p[1], (float)p[2], k[n - 1].otwrX, k[n - 1].otwrY, k[n - 1].otwrZ));
+                    }
+                    Assert.Equal(najblizszy, Odl(k[n].otwrX, k[n].otwrY, k[n].otwrZ, k[n - 1].otwrX, k[n - 1].otwrY, k[n - 1].otwrZ), 4);
+                }
+            }
+        }
+
+        [Fact]
         public void MaximumDeviationVariesEachChamberWithinItsShare()
         {
             using (Otwornice f = NowyFormularz())

@@ -192,8 +192,16 @@ namespace Otwornice
 		{
 			if(nr!=0)
 			{
+				double kx = 1, ky = 1, kz = 1;
 				for (int i = 0; i < nr; ++i)
 				{
+					//obrys i-tej komory jak w generate_points: laczne kx, ky, kz
+					if(i>0)
+					{
+						kx*=parametryKul3d[i].kx;
+						ky*=parametryKul3d[i].ky;
+						kz*=parametryKul3d[i].kz;
+					}
 					for (int j = 0; j < ILOSC; ++j)
 					{
 						double px = sfery[nr].points[j, 0];
@@ -205,17 +213,20 @@ namespace Otwornice
 						double sz = sfery[i].srodekZ;
 		
 						double rX, rY, rZ;
-						if(parametryKul3d[i].kx!=1)
-							rX = parametryKul3d[i].kx*parametryKul3d[i].kx;
+						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+							rX = kx*kx;
 						else
 							rX = sfery[i].promien*sfery[i].promien;
       
-						if(parametryKul3d[i].ky!=1)
-							rY = parametryKul3d[i].ky*parametryKul3d[i].ky;
+						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+							rY = ky*ky;
 						else
 							rY = sfery[i].promien*sfery[i].promien;
 
-						rZ = parametryKul3d[i].kz * sfery[i].promien * (parametryKul3d[i].kz) * sfery[i].promien;
+						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+							rZ = kz*kz;
+						else
+							rZ = sfery[i].promien*sfery[i].promien;
 
 						double sx2 = (px - sx)*(px - sx);
 						double sy2 = (py - sy)*(py - sy);
@@ -259,8 +270,17 @@ namespace Otwornice
 						if(ktory>=1)
 						{
 							bool ok = true;
+							double kx = 1, ky = 1, kz = 1;
 							for(int k=0; k<ktory; ++k)
 							{
+								//obrys k-tej komory jak w generate_points
+								if(k>0)
+								{
+									kx*=parametryKul3d[k].kx;
+									ky*=parametryKul3d[k].ky;
+									kz*=parametryKul3d[k].kz;
+								}
+								bool kula = parametryKul3d[k].kx==1 && parametryKul3d[k].ky==1 && parametryKul3d[k].kz==1;
 								double px = komory[ktory].points[i, 0];
 								double py = komory[ktory].points[i, 1];
 								double pz = komory[ktory].points[i, 2];
@@ -269,9 +289,9 @@ namespace Otwornice
 								double cy = komory[k].srodekY;
 								double cz = komory[k].srodekZ;
 						
-								double rX = parametryKul3d[k].kx*komory[k].promien * parametryKul3d[k].kx*komory[k].promien;
-								double rY = parametryKul3d[k].ky*komory[k].promien * parametryKul3d[k].ky*komory[k].promien;
-								double rZ = parametryKul3d[k].kz*komory[k].promien * parametryKul3d[k].kz*komory[k].promien;
+								double rX = kula ? komory[k].promien * komory[k].promien : kx*kx;
+								double rY = kula ? komory[k].promien * komory[k].promien : ky*ky;
+								double rZ = kula ? komory[k].promien * komory[k].promien : kz*kz;
 
 								double cx2 = (px - cx)*(px - cx);
 								double cy2 = (py - cy)*(py - cy);
