@@ -119,7 +119,7 @@ namespace Otwornice.Tests
             string plik = Path.GetTempFileName();
             using (Otwornice f = NowyFormularz())
             {
-                Wypelnij(f, "5", "0.5", "1.2", "30");
+                Wypelnij(f, "5", "0.5", "1.2", "150");
                 Klik(f, "button8");
                 Ujscia.ujscia2d(plik, f.parametry2d);
 
@@ -130,6 +130,16 @@ namespace Otwornice.Tests
                 {
                     double odl = Odl(k[i].otwrX, k[i].otwrY, 0, k[i - 1].otwrX, k[i - 1].otwrY, 0);
                     Assert.Equal(odl.ToString("##00.00"), wiersze[i - 1].Split('|')[3].Trim());
+                }
+                //kat przy ujsciu N-1 miedzy kierunkami do N-2 i do N
+                string[] katy = File.ReadAllLines(plik).Where(w => w.StartsWith("| 0")).ToArray();
+                Assert.Equal(3, katy.Length);
+                for (int i = 2; i < 5; i++)
+                {
+                    double ax = k[i - 2].otwrX - k[i - 1].otwrX, ay = k[i - 2].otwrY - k[i - 1].otwrY;
+                    double nx = k[i].otwrX - k[i - 1].otwrX, ny = k[i].otwrY - k[i - 1].otwrY;
+                    double kat = Math.Acos((ax * nx + ay * ny) / Math.Sqrt((ax * ax + ay * ay) * (nx * nx + ny * ny))) * 180 / Math.PI;
+                    Assert.Equal(kat, double.Parse(katy[i - 2].Split('|')[4]), 1);
                 }
             }
             File.Delete(plik);

@@ -164,7 +164,7 @@ namespace Otwornice.Tests
             string plik = Path.GetTempFileName();
             using (Otwornice f = NowyFormularz())
             {
-                Wypelnij(f, "4", "0.5", "1.3", "30", "20");
+                Wypelnij(f, "4", "0.5", "1.3", "150", "20");
                 Klik(f, "button1");
                 Ujscia.ujscia3d(plik, f.parametry3d);
 
@@ -177,6 +177,19 @@ namespace Otwornice.Tests
                     string[] kolumny = wiersze[i - 1].Split('|');
                     Assert.Equal(i.ToString("00"), kolumny[1].Trim());
                     Assert.Equal(odl.ToString("##00.00"), kolumny[3].Trim());
+                }
+                //przy ujsciu N-1: kat miedzy rzutami na XY kierunkow do N-2 i do N (Gamma) i roznica ich katow od osi Z (Beta)
+                string[] katy = File.ReadAllLines(plik).Where(w => w.StartsWith("| 0")).ToArray();
+                Assert.Equal(2, katy.Length);
+                for (int i = 2; i < 4; i++)
+                {
+                    double ax = k[i - 2].otwrX - k[i - 1].otwrX, ay = k[i - 2].otwrY - k[i - 1].otwrY, az = k[i - 2].otwrZ - k[i - 1].otwrZ;
+                    double nx = k[i].otwrX - k[i - 1].otwrX, ny = k[i].otwrY - k[i - 1].otwrY, nz = k[i].otwrZ - k[i - 1].otwrZ;
+                    double gamma = Math.Acos((ax * nx + ay * ny) / Math.Sqrt((ax * ax + ay * ay) * (nx * nx + ny * ny))) * 180 / Math.PI;
+                    double beta = Math.Abs(Math.Acos(az / Math.Sqrt(ax * ax + ay * ay + az * az)) - Math.Acos(nz / Math.Sqrt(nx * nx + ny * ny + nz * nz))) * 180 / Math.PI;
+                    string[] kolumny = katy[i - 2].Split('|');
+                    Assert.Equal(gamma, double.Parse(kolumny[4]), 1);
+                    Assert.Equal(beta, double.Parse(kolumny[5]), 1);
                 }
             }
             File.Delete(plik);

@@ -78,11 +78,12 @@ namespace Otwornice
 						double y13 = Generate3dOGL.komory[i].otwrY - Generate3dOGL.komory[i-1].otwrY;
 						double z13 = Generate3dOGL.komory[i].otwrZ - Generate3dOGL.komory[i-1].otwrZ;
 
-						double gammaA = Math.Atan(x12/y12);
-						double betaA = Math.Atan(Math.Sqrt(x12*x12+y12*y12)/z12);
-						double gammaN = Math.Atan(x13/y13);
-						double betaN = Math.Atan(Math.Sqrt(x13*x13+y13*y13)/z13);
+						double gammaA = Math.Atan2(x12, y12);
+						double betaA = Math.Atan2(Math.Sqrt(x12*x12+y12*y12), z12);
+						double gammaN = Math.Atan2(x13, y13);
+						double betaN = Math.Atan2(Math.Sqrt(x13*x13+y13*y13), z13);
 						double gammaStopnie = Math.Abs((gammaA-gammaN)*57.29577951308232);
+						if(gammaStopnie > 180) gammaStopnie = 360-gammaStopnie;
 						double betaStopnie = Math.Abs((betaA-betaN)*57.29577951308232);
 						
 						zapisz.Write("| ");
@@ -186,9 +187,10 @@ namespace Otwornice
 						double x13 = Generate2dOGL.komory[i].otwrX - Generate2dOGL.komory[i-1].otwrX;
 						double y13 = Generate2dOGL.komory[i].otwrY - Generate2dOGL.komory[i-1].otwrY;
 
-						double gammaA = Math.Atan(x12/y12);
-						double gammaN = Math.Atan(x13/y13);
+						double gammaA = Math.Atan2(x12, y12);
+						double gammaN = Math.Atan2(x13, y13);
 						double gammaStopnie = Math.Abs((gammaA-gammaN)*57.29577951308232);
+						if(gammaStopnie > 180) gammaStopnie = 360-gammaStopnie;
 						
 						zapisz.Write("| ");
 						zapisz.Write((i-1)<10 ? "0"+(i-1) : ""+(i-1));
