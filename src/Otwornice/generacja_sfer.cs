@@ -202,6 +202,7 @@ namespace Otwornice
 						ky*=parametryKul3d[i].ky;
 						kz*=parametryKul3d[i].kz;
 					}
+					bool kula = parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1;
 					for (int j = 0; j < ILOSC; ++j)
 					{
 						double px = sfery[nr].points[j, 0];
@@ -213,17 +214,17 @@ namespace Otwornice
 						double sz = sfery[i].srodekZ;
 		
 						double rX, rY, rZ;
-						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+						if(!kula)
 							rX = kx*kx;
 						else
 							rX = sfery[i].promien*sfery[i].promien;
       
-						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+						if(!kula)
 							rY = ky*ky;
 						else
 							rY = sfery[i].promien*sfery[i].promien;
 
-						if(!(parametryKul3d[i].kx==1 && parametryKul3d[i].ky==1 && parametryKul3d[i].kz==1))
+						if(!kula)
 							rZ = kz*kz;
 						else
 							rZ = sfery[i].promien*sfery[i].promien;
