@@ -19,12 +19,12 @@ namespace Otwornice
 
 		public static void drawMorpho2d()
 		{
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT0);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT1);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT2);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT3);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT4);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHT5);
+			Gl.glDisable(Gl.GL_LIGHT0);
+			Gl.glDisable(Gl.GL_LIGHT1);
+			Gl.glDisable(Gl.GL_LIGHT2);
+			Gl.glDisable(Gl.GL_LIGHT3);
+			Gl.glDisable(Gl.GL_LIGHT4);
+			Gl.glDisable(Gl.GL_LIGHT5);
 
 			MainOpenGl.formularz.checkBox1.Checked = false;
 			MainOpenGl.formularz.checkBox2.Checked = false;
@@ -33,14 +33,14 @@ namespace Otwornice
 			MainOpenGl.formularz.checkBox11.Checked = false;
 			MainOpenGl.formularz.checkBox12.Checked = false;
 
-			Tao.OpenGl.Gl.glClear(Tao.OpenGl.Gl.GL_COLOR_BUFFER_BIT |
-				Tao.OpenGl.Gl.GL_DEPTH_BUFFER_BIT);
+			Gl.glClear(Gl.GL_COLOR_BUFFER_BIT |
+				Gl.GL_DEPTH_BUFFER_BIT);
 
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_LIGHTING);
-			Tao.OpenGl.Gl.glDisable(Tao.OpenGl.Gl.GL_TEXTURE_2D);
-			Tao.OpenGl.Gl.glPushMatrix();
+			Gl.glDisable(Gl.GL_LIGHTING);
+			Gl.glDisable(Gl.GL_TEXTURE_2D);
+			Gl.glPushMatrix();
 
-			Tao.OpenGl.Gl.glClear(Tao.OpenGl.Gl.GL_COLOR_BUFFER_BIT | Tao.OpenGl.Gl.GL_DEPTH_BUFFER_BIT); // czyszczony jest ekran i bufor głębokości
+			Gl.glClear(Gl.GL_COLOR_BUFFER_BIT | Gl.GL_DEPTH_BUFFER_BIT); // czyszczony jest ekran i bufor głębokości
 
 			if(ustawiac)
 			{
@@ -54,11 +54,11 @@ namespace Otwornice
 			//ETYKIETY
 			double pokazOpisX = -(odsuniecieX*(Morfo2d2.osX/2))-1;
 			double pokazOpisY = (odsuniecieY*(Morfo2d2.osY/2))+odsuniecieOpisowY+odsuniecieY;
-			Tao.OpenGl.Gl.glColor3ub(255, 255, 255);
+			Gl.glColor3ub(255, 255, 255);
 			for(int i=0; i<Morfo2d2.osX; i++)
 			{
-				Tao.OpenGl.Gl.glRasterPos3d(pokazOpisX, pokazOpisY, 0);
-				Tao.FreeGlut.Glut.glutBitmapString(Tao.FreeGlut.Glut.GLUT_BITMAP_HELVETICA_18, ""+Morfo2d2.opisyX[i]);
+				Gl.glRasterPos3d(pokazOpisX, pokazOpisY, 0);
+				Glut.glutBitmapString(Glut.GLUT_BITMAP_HELVETICA_18, ""+Morfo2d2.opisyX[i]);
 				pokazOpisX += odsuniecieX;
 			}
 			//dodatkowe
@@ -66,8 +66,8 @@ namespace Otwornice
 			double pokazDodY = (odsuniecieY*(Morfo2d2.osY/2));
 			for(int i=0; i<Morfo2d2.osY; i++)
 			{
-				Tao.OpenGl.Gl.glRasterPos3d(pokazDodX, pokazDodY, 0);
-				Tao.FreeGlut.Glut.glutBitmapString(Tao.FreeGlut.Glut.GLUT_BITMAP_HELVETICA_18, ""+Morfo2d2.opisyY[i]);
+				Gl.glRasterPos3d(pokazDodX, pokazDodY, 0);
+				Glut.glutBitmapString(Glut.GLUT_BITMAP_HELVETICA_18, ""+Morfo2d2.opisyY[i]);
 				pokazDodY -= odsuniecieY;
 			}
 
@@ -92,15 +92,15 @@ namespace Otwornice
 			{
 				for(int j=0; j<Morfo2d2.osY; j++)
 				{
-					Tao.OpenGl.Gl.glPushMatrix();
-					Tao.OpenGl.Gl.glTranslated(srodki[i,j].X, srodki[i,j].Y, 0);
-					Tao.OpenGl.Gl.glRotatef(rot[i,j] , 0, 0, 1);
+					Gl.glPushMatrix();
+					Gl.glTranslated(srodki[i,j].X, srodki[i,j].Y, 0);
+					Gl.glRotatef(rot[i,j] , 0, 0, 1);
 					for(int k=0; k<Morfo2d2.parametry2d[i,j].liczba_kul; k++)
 					{
 						if(testowaniePicka)
 						{
-							Tao.OpenGl.Gl.glPointSize(1);
-							Tao.OpenGl.Gl.glColor3ub(1,(byte)(i+1),(byte)(j+1));
+							Gl.glPointSize(1);
+							Gl.glColor3ub(1,(byte)(i+1),(byte)(j+1));
 							GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, true);
 						}
 						else
@@ -110,13 +110,13 @@ namespace Otwornice
 								if((int)przestrzenDoPokazania.X==i && (int)przestrzenDoPokazania.Y == j)
 								{
 									GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
-									Tao.OpenGl.Gl.glPointSize(3);
-									Tao.OpenGl.Gl.glColor3d(0,0,1);
-									Tao.OpenGl.Gl.glBegin(Tao.OpenGl.Gl.GL_POINTS);
-									Tao.OpenGl.Gl.glVertex2f(Morfo2d2.komory2d[i,j][k].otwrX, Morfo2d2.komory2d[i,j][k].otwrY);
-									Tao.OpenGl.Gl.glEnd();
-									Tao.OpenGl.Gl.glColor3d(1,1,1);
-									Tao.OpenGl.Gl.glPointSize(1);
+									Gl.glPointSize(3);
+									Gl.glColor3d(0,0,1);
+									Gl.glBegin(Gl.GL_POINTS);
+									Gl.glVertex2f(Morfo2d2.komory2d[i,j][k].otwrX, Morfo2d2.komory2d[i,j][k].otwrY);
+									Gl.glEnd();
+									Gl.glColor3d(1,1,1);
+									Gl.glPointSize(1);
 								}//if
 								else
 									GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points, new double[3] {0.6f, 0, 0});
@@ -124,35 +124,35 @@ namespace Otwornice
 							else
 							{
 								GeneracjaOkregow2d.drawchamb(Morfo2d2.komory2d[i,j][k].points);
-								Tao.OpenGl.Gl.glPointSize(3);
-								Tao.OpenGl.Gl.glColor3d(0,0,1);
-								Tao.OpenGl.Gl.glBegin(Tao.OpenGl.Gl.GL_POINTS);
-								Tao.OpenGl.Gl.glVertex2f(Morfo2d2.komory2d[i,j][k].otwrX, Morfo2d2.komory2d[i,j][k].otwrY);
-								Tao.OpenGl.Gl.glEnd();
-								Tao.OpenGl.Gl.glColor3d(1,1,1);
-								Tao.OpenGl.Gl.glPointSize(1);
+								Gl.glPointSize(3);
+								Gl.glColor3d(0,0,1);
+								Gl.glBegin(Gl.GL_POINTS);
+								Gl.glVertex2f(Morfo2d2.komory2d[i,j][k].otwrX, Morfo2d2.komory2d[i,j][k].otwrY);
+								Gl.glEnd();
+								Gl.glColor3d(1,1,1);
+								Gl.glPointSize(1);
 							}//else
 						}//else
 					}//for k
-					Tao.OpenGl.Gl.glPopMatrix();
+					Gl.glPopMatrix();
 				}//for j
 			}//for i
 			
-			Tao.OpenGl.Gl.glPopMatrix();
+			Gl.glPopMatrix();
 
-			Tao.OpenGl.Gl.glFlush();
+			Gl.glFlush();
 			if(!testowaniePicka)
-				Tao.FreeGlut.Glut.glutSwapBuffers();
+				Glut.glutSwapBuffers();
 
 			ustawiac = false;
-			Tao.OpenGl.Gl.glEnable(Tao.OpenGl.Gl.GL_LIGHTING);
-			Tao.OpenGl.Gl.glEnable(Tao.OpenGl.Gl.GL_TEXTURE_2D);
+			Gl.glEnable(Gl.GL_LIGHTING);
+			Gl.glEnable(Gl.GL_TEXTURE_2D);
 		}//drawMorpho2d
 
 
 		public static void reshape(int w, int h)  // funkcja reshape
 		{	
-			Tao.OpenGl.Gl.glViewport(0, 0, (int)w, (int)h); // odpowiednie ustawienie rozmiarów widoku
+			Gl.glViewport(0, 0, (int)w, (int)h); // odpowiednie ustawienie rozmiarów widoku
 			float aspectx = w*0.5f;
 			float aspecty = w*0.5f;
 		}//reshape
@@ -164,31 +164,31 @@ namespace Otwornice
 		{
 			switch(key) // w zależności od klawisza
 			{		
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_PAGE_UP: // Page Up
+				case (int) Glut.GLUT_KEY_PAGE_UP: // Page Up
 					viewSize[0] -= 2.0; // zmniejszane jest pole widoczności
 					viewSize[1] -= 2.0;
 					break;  
 
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_PAGE_DOWN: // Page Down
+				case (int) Glut.GLUT_KEY_PAGE_DOWN: // Page Down
 					viewSize[0] += 2.0; // zwiększane jest pole widoczności
 					viewSize[1] += 2.0;
 					break;  
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_LEFT: // Strzałka w lewo
+				case (int) Glut.GLUT_KEY_LEFT: // Strzałka w lewo
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.X-=1)<0)
 							przestrzenDoPokazania.X = 0;
 					break;  
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_RIGHT: // Strzałka w prawo
+				case (int) Glut.GLUT_KEY_RIGHT: // Strzałka w prawo
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.X+=1)>(Morfo2d2.osX-1))
 							przestrzenDoPokazania.X = (Morfo2d2.osX-1);
 					break;  
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_UP: // Strzałka do góry
+				case (int) Glut.GLUT_KEY_UP: // Strzałka do góry
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.Y-=1)<0)
 							przestrzenDoPokazania.Y = 0;
 					break;  
-				case (int) Tao.FreeGlut.Glut.GLUT_KEY_DOWN: // Strzałka w dół
+				case (int) Glut.GLUT_KEY_DOWN: // Strzałka w dół
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.Y+=1)>(Morfo2d2.osY-1))
 							przestrzenDoPokazania.Y = (Morfo2d2.osY-1);
@@ -265,14 +265,14 @@ namespace Otwornice
 
 		public static void glutMouse(int button, int state, int x, int y)
 		{
-			if (state == Tao.FreeGlut.Glut.GLUT_DOWN)
+			if (state == Glut.GLUT_DOWN)
 			{
 				mOldX = x;
 				mOldY = y;
 				switch (button)
 				{
-					case Tao.FreeGlut.Glut.GLUT_LEFT_BUTTON:
-						if (Tao.FreeGlut.Glut.glutGetModifiers() == Tao.FreeGlut.Glut.GLUT_ACTIVE_SHIFT) 
+					case Glut.GLUT_LEFT_BUTTON:
+						if (Glut.glutGetModifiers() == Glut.GLUT_ACTIVE_SHIFT) 
 							mButton = 7;
 						else
 						{
@@ -282,9 +282,9 @@ namespace Otwornice
 								drawMorpho2d();
 								int[] viewport = new int[4];
 								byte[] pixel = new byte[3];
-								Tao.OpenGl.Gl.glGetIntegerv(Tao.OpenGl.Gl.GL_VIEWPORT, viewport);
-								Tao.OpenGl.Gl.glReadPixels(x, viewport[3]-y, 1,1,
-									Tao.OpenGl.Gl.GL_RGB, Tao.OpenGl.Gl.GL_UNSIGNED_BYTE, pixel);
+								Gl.glGetIntegerv(Gl.GL_VIEWPORT, viewport);
+								Gl.glReadPixels(x, viewport[3]-y, 1,1,
+									Gl.GL_RGB, Gl.GL_UNSIGNED_BYTE, pixel);
 								bool znaleziono = false;
 								for(int i=0; i<Morfo2d2.osX; i++)
 								{
@@ -306,15 +306,15 @@ namespace Otwornice
 							mButton = 1;
 						}//else
 						break;
-					case Tao.FreeGlut.Glut.GLUT_RIGHT_BUTTON:
+					case Glut.GLUT_RIGHT_BUTTON:
 						mButton = 2;
 						break;
-					case Tao.FreeGlut.Glut.GLUT_MIDDLE_BUTTON:
+					case Glut.GLUT_MIDDLE_BUTTON:
 						mButton = 5;
 						break;
 				}
 			}//if
-			else if (state == Tao.FreeGlut.Glut.GLUT_UP) 
+			else if (state == Glut.GLUT_UP) 
 				mButton = -1;
 		
 		}//glutMouse
