@@ -53,19 +53,17 @@ namespace Otwornice
         public static void reshape(int w, int h)
         {
             Gl.glViewport(0, 0, w, h);
-            float zero = (float)(w) * .5f;
-            float height = (float)(w) * .5f;
         }
 
         public static void special(int key, int x, int y)
         {
             switch (key)
             {
-                case 104://minus
+                case Glut.GLUT_KEY_PAGE_UP://minus
                     viewSize[0] -= 1.0;
                     viewSize[1] -= 1.0;
                     break;
-                case 105://plus
+                case Glut.GLUT_KEY_PAGE_DOWN://plus
                     viewSize[0] += 1.0;
                     viewSize[1] += 1.0;
                     break;

@@ -152,9 +152,7 @@ namespace Otwornice
 
 		public static void reshape(int w, int h)  // funkcja reshape
 		{	
-			Gl.glViewport(0, 0, (int)w, (int)h); // odpowiednie ustawienie rozmiarów widoku
-			float aspectx = w*0.5f;
-			float aspecty = w*0.5f;
+			Gl.glViewport(0, 0, w, h); // odpowiednie ustawienie rozmiarów widoku
 		}//reshape
 
 		public static bool wyswietlaniePojedyncze = false;
@@ -164,31 +162,31 @@ namespace Otwornice
 		{
 			switch(key) // w zależności od klawisza
 			{		
-				case (int) Glut.GLUT_KEY_PAGE_UP: // Page Up
+				case Glut.GLUT_KEY_PAGE_UP: // Page Up
 					viewSize[0] -= 2.0; // zmniejszane jest pole widoczności
 					viewSize[1] -= 2.0;
 					break;  
 
-				case (int) Glut.GLUT_KEY_PAGE_DOWN: // Page Down
+				case Glut.GLUT_KEY_PAGE_DOWN: // Page Down
 					viewSize[0] += 2.0; // zwiększane jest pole widoczności
 					viewSize[1] += 2.0;
 					break;  
-				case (int) Glut.GLUT_KEY_LEFT: // Strzałka w lewo
+				case Glut.GLUT_KEY_LEFT: // Strzałka w lewo
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.X-=1)<0)
 							przestrzenDoPokazania.X = 0;
 					break;  
-				case (int) Glut.GLUT_KEY_RIGHT: // Strzałka w prawo
+				case Glut.GLUT_KEY_RIGHT: // Strzałka w prawo
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.X+=1)>(Morfo2d2.osX-1))
 							przestrzenDoPokazania.X = (Morfo2d2.osX-1);
 					break;  
-				case (int) Glut.GLUT_KEY_UP: // Strzałka do góry
+				case Glut.GLUT_KEY_UP: // Strzałka do góry
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.Y-=1)<0)
 							przestrzenDoPokazania.Y = 0;
 					break;  
-				case (int) Glut.GLUT_KEY_DOWN: // Strzałka w dół
+				case Glut.GLUT_KEY_DOWN: // Strzałka w dół
 					if(wyswietlaniePojedyncze)
 						if((przestrzenDoPokazania.Y+=1)>(Morfo2d2.osY-1))
 							przestrzenDoPokazania.Y = (Morfo2d2.osY-1);
@@ -289,7 +287,7 @@ namespace Otwornice
 								for(int i=0; i<Morfo2d2.osX; i++)
 								{
 									for(int j=0; j<Morfo2d2.osY; j++)
-										if((byte)(i+1) == (byte)pixel[1] && (byte)(j+1) == (byte)pixel[2])
+										if((byte)(i+1) == pixel[1] && (byte)(j+1) == pixel[2])
 										{
 											testowaniePicka = false;
 											przestrzenDoPokazania = new Srodek(i,j);
@@ -369,5 +367,5 @@ namespace Otwornice
 			if(v>360 || v<-360)
 				v = 0;
 		}//clamp
-	}//class Morfo2d2
+	}//class Morfo2d2OGL
 }//namespace Otwornice

@@ -142,12 +142,12 @@ namespace Otwornice
                                         Gl.glDisable(Gl.GL_LIGHTING); Gl.glColor3d(0.5, 0.5, 0.5);
                                     }
                                     GeneracjaSfer3D.drawchamb(Morfo3d2.komory3d[x, y][k].points, Morfo3d2.komory3d[x, y][k].srodekX, Morfo3d2.komory3d[x, y][k].srodekY, Morfo3d2.komory3d[x, y][k].srodekZ);
-                                    GeneracjaSfer3D.drawSphere(Morfo3d2.komory3d[x, y][k].otwrX, Morfo3d2.komory3d[x, y][k].otwrY, Morfo3d2.komory3d[x, y][k].otwrZ, Morfo3d2.komory3d[x, y][k].promien / (float)17);
+                                    GeneracjaSfer3D.drawSphere(Morfo3d2.komory3d[x, y][k].otwrX, Morfo3d2.komory3d[x, y][k].otwrY, Morfo3d2.komory3d[x, y][k].otwrZ, Morfo3d2.komory3d[x, y][k].promien / 17f);
                                 }
                                 else
                                 {
                                     GeneracjaSfer3D.drawchamb(Morfo3d2.komory3d[x, y][k].points, Morfo3d2.komory3d[x, y][k].srodekX, Morfo3d2.komory3d[x, y][k].srodekY, Morfo3d2.komory3d[x, y][k].srodekZ);
-                                    GeneracjaSfer3D.drawSphere(Morfo3d2.komory3d[x, y][k].otwrX, Morfo3d2.komory3d[x, y][k].otwrY, Morfo3d2.komory3d[x, y][k].otwrZ, Morfo3d2.komory3d[x, y][k].promien / (float)17);
+                                    GeneracjaSfer3D.drawSphere(Morfo3d2.komory3d[x, y][k].otwrX, Morfo3d2.komory3d[x, y][k].otwrY, Morfo3d2.komory3d[x, y][k].otwrZ, Morfo3d2.komory3d[x, y][k].promien / 17f);
                                 }
                                 
                             }
@@ -181,7 +181,7 @@ namespace Otwornice
             Gl.glViewport(0, 0, w, h);
             Gl.glMatrixMode(Gl.GL_PROJECTION);
             Gl.glLoadIdentity();
-            Glu.gluPerspective(45.0, (double)(((float)w) / ((float)h)), 1.0, 300.0);
+            Glu.gluPerspective(45.0, (float)w / h, 1.0, 300.0);
             Gl.glMatrixMode(Gl.GL_MODELVIEW);
             Gl.glLoadIdentity();
         }
@@ -199,32 +199,28 @@ namespace Otwornice
                 case Glut.GLUT_KEY_LEFT:
                     if (wyswietlaniePojedyncze)
                     {
-                        double tmp;
-                        if ((tmp = --przestrzenDoPokazania.X) < 0)
+                        if (--przestrzenDoPokazania.X < 0)
                             przestrzenDoPokazania.X = 0;
                     }
                     break;
                 case Glut.GLUT_KEY_RIGHT:
                     if (wyswietlaniePojedyncze)
                     {
-                        double tmp;
-                        if ((tmp = ++przestrzenDoPokazania.X) > Morfo3d2.osX - 1)
+                        if (++przestrzenDoPokazania.X > Morfo3d2.osX - 1)
                             przestrzenDoPokazania.X = Morfo3d2.osX - 1;
                     }
                     break;
                 case Glut.GLUT_KEY_UP:
                     if (wyswietlaniePojedyncze)
                     {
-                        double tmp;
-                        if ((tmp = --przestrzenDoPokazania.Y) < 0)
+                        if (--przestrzenDoPokazania.Y < 0)
                             przestrzenDoPokazania.Y = 0;
                     }
                     break;
                 case Glut.GLUT_KEY_DOWN:
                     if (wyswietlaniePojedyncze)
                     {
-                        double tmp;
-                        if ((tmp = ++przestrzenDoPokazania.Y) > Morfo3d2.osY - 1)
+                        if (++przestrzenDoPokazania.Y > Morfo3d2.osY - 1)
                             przestrzenDoPokazania.Y = Morfo3d2.osY - 1;
                     }
                     break;
