@@ -54,9 +54,7 @@ namespace Otwornice
             }
 			double ddx=otwrX-poprzX;
 			double ddy=otwrY-poprzY;
-            double beta2 = Math.Atan2(ddy, ddx);
-
-            double beta = beta2+parametry2d.parametryKul2d[ktora].alpha;
+            double beta = Math.Atan2(ddy, ddx)+parametry2d.parametryKul2d[ktora].alpha;
 
             double wektorTrX = vector_length * Math.Cos(beta);
             double wektorTrY = vector_length * Math.Sin(beta);
@@ -133,9 +131,9 @@ namespace Otwornice
         {
             int j = 0;
             double dist=0;
-            double h=0;
+            double min=0;
             
-            int b=1;
+            int first=1;
             for (int i = 0; i < LICZBA_PUNKTOW; i++)
             {
                 if (komory[ktory].points[i, 2] != 0)
@@ -145,15 +143,15 @@ namespace Otwornice
                         (komory[ktory].points[i, 1] - y) * (komory[ktory].points[i, 1] - y));
                     dist = dist * 1.1;
 
-                    if (b != 0)
+                    if (first != 0)
                     {
                         j = i;
-						h=dist;b=0;
+						min=dist;first=0;
                     }
-                    if (dist < h)
+                    if (dist < min)
                     {
                         j = i;
-                        h = dist;
+                        min = dist;
                     }
                 }
 
@@ -229,11 +227,11 @@ namespace Otwornice
                         double alfa = sfery[i].katOdchylu;
                         double dX = (tempX - cenX) * Math.Cos(alfa) + (tempY - cenY) * Math.Sin(alfa);
                         double dY = (tempY - cenY) * Math.Cos(alfa) - (tempX - cenX) * Math.Sin(alfa);
-                        double abcX = dX * dX;
-                        double abcY = dY * dY;
+                        double dX2 = dX * dX;
+                        double dY2 = dY * dY;
 
-                        double temp = (abcX/rmX + abcY / rmY);
-                        if (temp <= 1)
+                        double sum = (dX2/rmX + dY2 / rmY);
+                        if (sum <= 1)
                         {
                             sfery[nr].points[j, 2] = 0;
                         }

@@ -25,7 +25,7 @@ namespace Otwornice
 			komory[ktora] = new Komora3d();
 
 			double alpha, r;
-			double l, x, y, z, gamma, fi;
+			double l, vector_length, gamma, fi;
 			double lx, ly, lz, beta;
 			double xnew, ynew, znew;
 			int hole;
@@ -33,19 +33,19 @@ namespace Otwornice
 			//calculation of position of next hole ----------------------------
 			r = komory[ktora-1].promien;
 			l = parametryKul3d[ktora].div_radius_length * r;
-			x = parametryKul3d[ktora].div_vector_length * l;
+			vector_length = parametryKul3d[ktora].div_vector_length * l;
 
 			if (!Otwornice.odrywanie3d)
 			{
 				if (l < ZA_MALO)
 					l = ZA_MALO;
 
-				if (Math.Abs(x) > ZA_DUZO * l)
-					x = (-1 + 2 * (x>=0 ? 1 : 0)) * ZA_DUZO * l;
+				if (Math.Abs(vector_length) > ZA_DUZO * l)
+					vector_length = (vector_length>=0 ? 1 : -1) * ZA_DUZO * l;
 			}
 				
-			if(x==0)
-				x = -0.0000001;
+			if(vector_length==0)
+				vector_length = -0.0000001;
 
 			alpha = parametry3d.parametryKul3d[ktora].alpha;
 
@@ -70,28 +70,27 @@ namespace Otwornice
 			double dx = xnew - lx;
 			double dy = ynew - ly;
 
-			double atan = Math.Atan2(dy, dx);
-			beta = atan + alpha;
+			beta = Math.Atan2(dy, dx) + alpha;
 
 			gamma = parametry3d.parametryKul3d[ktora].gamma;
 
 			fi = komory[ktora-1].fi + gamma;
 
-			double dz = x * Math.Cos(beta);
-			double dr = x * Math.Sin(beta); 
-			double dy_gamma = x * Math.Sin(beta) * Math.Sin(fi);
-			double xn = xnew + dz;
-			double yn = ynew + dr;
-			double zn = znew + dy_gamma;
+			double wektorTrX = vector_length * Math.Cos(beta);
+			double wektorTrY = vector_length * Math.Sin(beta); 
+			double wektorTrZ = vector_length * Math.Sin(beta) * Math.Sin(fi);
+			double xn = xnew + wektorTrX;
+			double yn = ynew + wektorTrY;
+			double zn = znew + wektorTrZ;
 
 			komory[ktora].srodekX = (float)xn;
 			komory[ktora].srodekY = (float)yn;
 			komory[ktora].srodekZ = (float)zn;
 			komory[ktora].promien = (float)l;
 
-			komory[ktora].wektorTfX = (float)dz;
-			komory[ktora].wektorTfY = (float)dr;
-			komory[ktora].wektorTfZ = (float)dy_gamma;
+			komory[ktora].wektorTfX = (float)wektorTrX;
+			komory[ktora].wektorTfY = (float)wektorTrY;
+			komory[ktora].wektorTfZ = (float)wektorTrZ;
 
 			komory[ktora].beta = (float)beta;
 			komory[ktora].fi = (float)fi;
@@ -113,8 +112,7 @@ namespace Otwornice
 		public static void wypelnij_cos_i_sin()
 		{
 			int i;
-			double pi = Math.Acos(-1.0);
-			double kat = pi/(ILOSC_ROWNOL*0.5);
+			double kat = Math.PI/(ILOSC_ROWNOL*0.5);
 
 			for(i=0;i<ILOSC_ROWNOL;++i)
 			{
