@@ -60,8 +60,8 @@ namespace Otwornice
 		{
 			try
 			{
-				var fileStream2 = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				fileStream2.Close();
+				var fileStream = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+				fileStream.Close();
 
 				var propertiesReader = new PropertiesReader(filename);
 
@@ -251,8 +251,8 @@ namespace Otwornice
 		{
 			try
 			{
-				var fileStream2 = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-				fileStream2.Close();
+				var fileStream = new System.IO.FileStream(filename, System.IO.FileMode.Open);
+				fileStream.Close();
 
 				var propertiesReader = new PropertiesReader(filename);
 
@@ -265,8 +265,7 @@ namespace Otwornice
 				Morfo2d2.startBeta = Convert.ToDouble(propertiesReader.IniReadValue("OTWORNICE", "StartBeta"));
 				Morfo2d2.startKx = Convert.ToDouble(propertiesReader.IniReadValue("OTWORNICE", "StartKx"));
 				Morfo2d2.startKy = Convert.ToDouble(propertiesReader.IniReadValue("OTWORNICE", "StartKy"));
-				var int_temp = Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Typ_os_X"));
-				switch (int_temp)
+				switch (Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Typ_os_X")))
 				{
 					case 1:
 						Morfo2d2.typX = "TF";
@@ -288,8 +287,7 @@ namespace Otwornice
 						Morfo2d2.typX = "Ky";
 						break;
 				}
-				int_temp = Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Typ_os_Y"));
-				switch (int_temp)
+				switch (Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Typ_os_Y")))
 				{
 					case 1:
 						Morfo2d2.typY = "TF";
