@@ -2,7 +2,6 @@ using Tao.OpenGl;
 using Tao.FreeGlut;
 using System.Drawing;
 using System.Drawing.Imaging;
-using static Tao.OpenGl.Gl;
 
 namespace Otwornice
 {
@@ -166,7 +165,7 @@ namespace Otwornice
             Gl.glShadeModel(Gl.GL_SMOOTH);
             Gl.glEnable(Gl.GL_DEPTH_TEST);
 
-            Gl.glPolygonMode(Gl.GL_FRONT_AND_BACK, GL_FILL);
+            Gl.glPolygonMode(Gl.GL_FRONT_AND_BACK, Gl.GL_FILL);
             Gl.glEnable(Gl.GL_TEXTURE_2D);
 
             Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_POSITION, lightPos0);

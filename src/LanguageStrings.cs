@@ -6,7 +6,7 @@ namespace Otwornice
 		{
 		}
 
-		//Form1
+		//Otwornice
 		//konstruktor
 		public static string title = "Foraminifera";
 		public static string version = "1.0B";
@@ -33,7 +33,7 @@ namespace Otwornice
 		public static string krok = "Step:";
 		public static string dlugosc = "Length:";
 
-		//localPlanet
+		//ZmianaPojMorfo, ZmianaPojMorfo2d
 		public static string parametryOtwornicy = "Foraminifera parameters";
 		public static string otwornicaNumer = "Foraminifera No.";
 		public static string wspPrzemieszczenia = "Translocation factor";
