@@ -10,8 +10,8 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik1 = new FileStream(filename, FileMode.Create);
-                StreamWriter zapis = new StreamWriter(plik1);
+                FileStream plik = new FileStream(filename, FileMode.Create);
+                StreamWriter zapis = new StreamWriter(plik);
 
                 zapis.Write("; Otwornice - ustawienia dla trybu 3d\r\n");
                 zapis.Write("[OTWORNICE]\r\n");
@@ -59,11 +59,11 @@ namespace Otwornice
                 }
 
                 zapis.Close();
-                plik1.Close();
+                plik.Close();
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show(LanguageStrings.bladZapisu,
+                MessageBox.Show(LanguageStrings.bladZapisu,
                    LanguageStrings.blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -72,8 +72,8 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik1 = new FileStream(filename, FileMode.Open);
-                plik1.Close();
+                FileStream plik = new FileStream(filename, FileMode.Open);
+                plik.Close();
 
                 PropertiesReader ini = new PropertiesReader(filename);
 
@@ -133,7 +133,7 @@ namespace Otwornice
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show(LanguageStrings.bladOdczytu,
+                MessageBox.Show(LanguageStrings.bladOdczytu,
                     LanguageStrings.blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return false;
@@ -144,8 +144,8 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik1 = new FileStream(filename, FileMode.Create);
-                StreamWriter zapis = new StreamWriter(plik1);
+                FileStream plik = new FileStream(filename, FileMode.Create);
+                StreamWriter zapis = new StreamWriter(plik);
 
                 zapis.Write("; Otwornice - ustawienia dla trybu Morfo3d\r\n");
                 zapis.Write("[OTWORNICE]\r\n");
@@ -286,11 +286,11 @@ namespace Otwornice
                 }
 
                 zapis.Close();
-                plik1.Close();
+                plik.Close();
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show(LanguageStrings.bladZapisu,
+                MessageBox.Show(LanguageStrings.bladZapisu,
                     LanguageStrings.blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -299,8 +299,8 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik1 = new FileStream(filename, FileMode.Open);
-                plik1.Close();
+                FileStream plik = new FileStream(filename, FileMode.Open);
+                plik.Close();
 
                 PropertiesReader ini = new PropertiesReader(filename);
 
@@ -459,7 +459,7 @@ namespace Otwornice
             }
             catch
             {
-                System.Windows.Forms.MessageBox.Show(LanguageStrings.bladOdczytu,
+                MessageBox.Show(LanguageStrings.bladOdczytu,
                     LanguageStrings.blad, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return false;
