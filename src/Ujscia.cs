@@ -108,21 +108,21 @@ namespace Otwornice
 						zapisz.Write("\r\n");
 					}//for
 					zapisz.Write("+----------------------------------------------------------+\r\n");
-
-					zapisz.Write("\r\n");
-					zapisz.Write(LanguageStrings.wspolrzedneUjsc + "\r\n");
-					for(int i=0; i<parametry3d.liczba_kul; i++)
-					{
-						zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate3dOGL.komory[i].otwrX.ToString("##00.00")+"; "+Generate3dOGL.komory[i].otwrY.ToString("##00.00")+"; "+Generate3dOGL.komory[i].otwrZ.ToString("##00.00")+")\r\n");
-					}
-
-					zapisz.Write("\r\n");
-					zapisz.Write(LanguageStrings.wspolrzedneSrodkow + "\r\n");
-					for(int i=0; i<parametry3d.liczba_kul; i++)
-					{
-						zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate3dOGL.komory[i].srodekX.ToString("##00.00")+"; "+Generate3dOGL.komory[i].srodekY.ToString("##00.00")+"; "+Generate3dOGL.komory[i].srodekZ.ToString("##00.00")+")\r\n");
-					}
 				}//if
+
+				zapisz.Write("\r\n");
+				zapisz.Write(LanguageStrings.wspolrzedneUjsc + "\r\n");
+				for(int i=0; i<parametry3d.liczba_kul; i++)
+				{
+					zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate3dOGL.komory[i].otwrX.ToString("##00.00")+"; "+Generate3dOGL.komory[i].otwrY.ToString("##00.00")+"; "+Generate3dOGL.komory[i].otwrZ.ToString("##00.00")+")\r\n");
+				}
+
+				zapisz.Write("\r\n");
+				zapisz.Write(LanguageStrings.wspolrzedneSrodkow + "\r\n");
+				for(int i=0; i<parametry3d.liczba_kul; i++)
+				{
+					zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate3dOGL.komory[i].srodekX.ToString("##00.00")+"; "+Generate3dOGL.komory[i].srodekY.ToString("##00.00")+"; "+Generate3dOGL.komory[i].srodekZ.ToString("##00.00")+")\r\n");
+				}
 
 				zapisz.Close();
 				file.Close();
@@ -208,21 +208,21 @@ namespace Otwornice
 						zapisz.Write("\r\n");
 					}//for
 					zapisz.Write("+----------------------------------+\r\n");
-
-					zapisz.Write("\r\n");
-					zapisz.Write(LanguageStrings.wspolrzedneUjsc + "\r\n");
-					for(int i=0; i<parametry2d.liczba_kul; i++)
-					{
-						zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate2dOGL.komory[i].otwrX.ToString("##00.00")+"; "+Generate2dOGL.komory[i].otwrY.ToString("##00.00")+")\r\n");
-					}
-
-					zapisz.Write("\r\n");
-					zapisz.Write(LanguageStrings.wspolrzedneSrodkow + "\r\n");
-					for(int i=0; i<parametry2d.liczba_kul; i++)
-					{
-						zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate2dOGL.komory[i].srodekX.ToString("##00.00")+"; "+Generate2dOGL.komory[i].srodekY.ToString("##00.00")+")\r\n");
-					}
 				}//if
+
+				zapisz.Write("\r\n");
+				zapisz.Write(LanguageStrings.wspolrzedneUjsc + "\r\n");
+				for(int i=0; i<parametry2d.liczba_kul; i++)
+				{
+					zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate2dOGL.komory[i].otwrX.ToString("##00.00")+"; "+Generate2dOGL.komory[i].otwrY.ToString("##00.00")+")\r\n");
+				}
+
+				zapisz.Write("\r\n");
+				zapisz.Write(LanguageStrings.wspolrzedneSrodkow + "\r\n");
+				for(int i=0; i<parametry2d.liczba_kul; i++)
+				{
+					zapisz.Write(LanguageStrings.komoraNr+" "+(i+1)+": ("+Generate2dOGL.komory[i].srodekX.ToString("##00.00")+"; "+Generate2dOGL.komory[i].srodekY.ToString("##00.00")+")\r\n");
+				}
 
 				zapisz.Close();
 				file.Close();

@@ -141,6 +141,14 @@ namespace Otwornice.Tests
                     double kat = Math.Acos((ax * nx + ay * ny) / Math.Sqrt((ax * ax + ay * ay) * (nx * nx + ny * ny))) * 180 / Math.PI;
                     Assert.Equal(kat, double.Parse(katy[i - 2].Split('|')[4]), 1);
                 }
+
+                //dwie komory: bez katow, ale ze wspolrzednymi ujsc i srodkow obu
+                Wypelnij(f, "2", "0.5", "1.2", "150");
+                Klik(f, "button8");
+                Ujscia.ujscia2d(plik, f.parametry2d);
+                string[] raport = File.ReadAllLines(plik);
+                Assert.Contains(LanguageStrings.wspolrzedneSrodkow, raport);
+                Assert.Equal(4, raport.Count(w => w.StartsWith(LanguageStrings.komoraNr)));
             }
             File.Delete(plik);
         }

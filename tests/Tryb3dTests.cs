@@ -191,6 +191,16 @@ namespace Otwornice.Tests
                     Assert.Equal(gamma, double.Parse(kolumny[4]), 1);
                     Assert.Equal(beta, double.Parse(kolumny[5]), 1);
                 }
+
+                //dwie komory: bez katow, ale ze wspolrzednymi ujsc i srodkow obu
+                Wypelnij(f, "2", "0.5", "1.3", "150", "20");
+                Klik(f, "button1");
+                Ujscia.ujscia3d(plik, f.parametry3d);
+                string[] raport = File.ReadAllLines(plik);
+                Assert.DoesNotContain(LanguageStrings.katyPomiedzyUjsciamiKomorStopnie, raport);
+                Assert.Contains(LanguageStrings.wspolrzedneUjsc, raport);
+                Assert.Contains(LanguageStrings.wspolrzedneSrodkow, raport);
+                Assert.Equal(4, raport.Count(w => w.StartsWith(LanguageStrings.komoraNr)));
             }
             File.Delete(plik);
         }
