@@ -127,6 +127,14 @@ namespace Otwornice
 
         public static void draw3d(Parametry3d parametry3d)
         {
+            if (Parametry3d.x_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE3); else Gl.glDisable(Gl.GL_CLIP_PLANE3);
+            if (Parametry3d.y_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE4); else Gl.glDisable(Gl.GL_CLIP_PLANE4);
+            if (Parametry3d.z_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE5); else Gl.glDisable(Gl.GL_CLIP_PLANE5);
+
+            if (Parametry3d.x_cut) Gl.glEnable(Gl.GL_CLIP_PLANE0); else Gl.glDisable(Gl.GL_CLIP_PLANE0);
+            if (Parametry3d.y_cut) Gl.glEnable(Gl.GL_CLIP_PLANE1); else Gl.glDisable(Gl.GL_CLIP_PLANE1);
+            if (Parametry3d.z_cut) Gl.glEnable(Gl.GL_CLIP_PLANE2); else Gl.glDisable(Gl.GL_CLIP_PLANE2);
+
             for (int i = 0; i < parametry3d.liczba_kul; i++)
             {
                 Gl.glEnable(Gl.GL_TEXTURE_2D);//drawSphere wylacza teksture
@@ -138,14 +146,6 @@ namespace Otwornice
             {
                 GeneracjaSfer3D.drawPath(parametry3d.liczba_kul);
             }
-
-            if (Parametry3d.x_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE3); else Gl.glDisable(Gl.GL_CLIP_PLANE3);
-            if (Parametry3d.y_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE4); else Gl.glDisable(Gl.GL_CLIP_PLANE4);
-            if (Parametry3d.z_cut2) Gl.glEnable(Gl.GL_CLIP_PLANE5); else Gl.glDisable(Gl.GL_CLIP_PLANE5);
-
-            if (Parametry3d.x_cut) Gl.glEnable(Gl.GL_CLIP_PLANE0); else Gl.glDisable(Gl.GL_CLIP_PLANE0);
-            if (Parametry3d.y_cut) Gl.glEnable(Gl.GL_CLIP_PLANE1); else Gl.glDisable(Gl.GL_CLIP_PLANE1);
-            if (Parametry3d.z_cut) Gl.glEnable(Gl.GL_CLIP_PLANE2); else Gl.glDisable(Gl.GL_CLIP_PLANE2);
         }
 
         public static void reshape3d (int w, int h)

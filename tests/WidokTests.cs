@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Windows.Forms;
 using Tao.FreeGlut;
 using Xunit;
 using static Otwornice.Tests.Pomoc;
@@ -38,6 +39,38 @@ namespace Otwornice.Tests
             }
             File.Delete(plik + ".png");
             File.Delete(plik + ".bmp");
+            File.Delete(plik);
+        }
+
+        [Fact]
+        public void CutInXShowsInTheFirstPictureAfterTheToggle()
+        {
+            string plik = Path.GetTempFileName();
+            using (Otwornice f = NowyFormularz())
+            {
+                Widok(f);
+                Klik(f, "button1");
+                //liczba jasnych pikseli na zrzucie widoku (zrzut rysuje widok raz)
+                int Jasne()
+                {
+                    f.saveFileDialog2.FileName = plik + ".png";
+                    Wywolaj(f, "saveFileDialog2_FileOk", f.saveFileDialog2, new CancelEventArgs());
+                    int n = 0;
+                    using (Bitmap obraz = new Bitmap(plik + ".png"))
+                        for (int x = 0; x < obraz.Width; x += 2)
+                            for (int y = 0; y < obraz.Height; y += 2)
+                                if (obraz.GetPixel(x, y).GetBrightness() > 0.05)
+                                    n++;
+                    return n;
+                }
+                int cale = Jasne();
+                Pole<CheckBox>(f, "checkBox1").Checked = true;
+                int przeciete = Jasne();
+                Pole<CheckBox>(f, "checkBox1").Checked = false;
+                Assert.True(przeciete < cale * 0.9, przeciete + " z " + cale);
+                Assert.Equal(cale, Jasne());
+            }
+            File.Delete(plik + ".png");
             File.Delete(plik);
         }
 
