@@ -361,28 +361,28 @@ namespace Otwornice
 					z1 = (float)punkty[m + l * ilosc_rownol, 2];
 					tf1 = (float)punkty[m + l * ilosc_rownol, 3];
 
-					lh = (float)Math.Sqrt(x1*x1+y1*y1+z1*z1);
+					lh = (float)Math.Sqrt((x1-x)*(x1-x)+(y1-y)*(y1-y)+(z1-z)*(z1-z));
            
 					x2 = (float)punkty[m + l * ilosc_rownol + 1, 0];
 					y2 = (float)punkty[m + l * ilosc_rownol + 1, 1];
 					z2 = (float)punkty[m + l * ilosc_rownol + 1, 2];
 					tf2 = (float)punkty[m + l * ilosc_rownol + 1, 3];
 
-					lv = (float)Math.Sqrt(x2*x2+y2*y2+z2*z2);
+					lv = (float)Math.Sqrt((x2-x)*(x2-x)+(y2-y)*(y2-y)+(z2-z)*(z2-z));
           
 					x3 = (float)punkty[m + (l + 1) * ilosc_rownol + 1, 0];
 					y3 = (float)punkty[m + (l + 1) * ilosc_rownol + 1, 1];
 					z3 = (float)punkty[m + (l + 1) * ilosc_rownol + 1, 2];
 					tf3 = (float)punkty[m + (l + 1) * ilosc_rownol + 1, 3];
 
-					lw = (float)Math.Sqrt(x3*x3+y3*y3+z3*z3);
+					lw = (float)Math.Sqrt((x3-x)*(x3-x)+(y3-y)*(y3-y)+(z3-z)*(z3-z));
 
 					x4 = (float)punkty[m + (l + 1) * ilosc_rownol, 0];
 					y4 = (float)punkty[m + (l + 1) * ilosc_rownol, 1];
 					z4 = (float)punkty[m + (l + 1) * ilosc_rownol, 2];
 					tf4 = (float)punkty[m + (l + 1) * ilosc_rownol, 3];
 
-					le = (float)Math.Sqrt(x4*x4+y4*y4+z4*z4);
+					le = (float)Math.Sqrt((x4-x)*(x4-x)+(y4-y)*(y4-y)+(z4-z)*(z4-z));
 					              
 					if(MainOpenGl.typGrafiki != "morpho3d" && (Parametry3d.x_cut || Parametry3d.y_cut || Parametry3d.z_cut || Parametry3d.x_cut2 || Parametry3d.y_cut2 || Parametry3d.z_cut2))
 					{
@@ -522,7 +522,7 @@ namespace Otwornice
 
 				tf1 = (float)punkty[(ilosc_rownol-1) + l * ilosc_rownol, 3];
 
-				la = (float)Math.Sqrt(x1*x1+y1*y1+z1*z1);
+				la = (float)Math.Sqrt((x1-x)*(x1-x)+(y1-y)*(y1-y)+(z1-z)*(z1-z));
            
 				x2 = (float)punkty[l * ilosc_rownol, 0];
 
@@ -532,7 +532,7 @@ namespace Otwornice
 
 				tf2 = (float)punkty[l * ilosc_rownol, 3];
 
-				lb = (float)Math.Sqrt(x2*x2+y2*y2+z2*z2);
+				lb = (float)Math.Sqrt((x2-x)*(x2-x)+(y2-y)*(y2-y)+(z2-z)*(z2-z));
           
 				x3 = (float)punkty[(l+1) * ilosc_rownol, 0];
 
@@ -542,7 +542,7 @@ namespace Otwornice
 
 				tf3 = (float)punkty[(l+1) * ilosc_rownol, 3];
 
-				lc = (float)Math.Sqrt(x3*x3+y3*y3+z3*z3);
+				lc = (float)Math.Sqrt((x3-x)*(x3-x)+(y3-y)*(y3-y)+(z3-z)*(z3-z));
 
 				x4 = (float)punkty[(ilosc_rownol-1) + (l+1) * ilosc_rownol, 0];
 
@@ -552,7 +552,7 @@ namespace Otwornice
 
 				tf4 = (float)punkty[(ilosc_rownol-1) + (l+1) * ilosc_rownol, 3];
 
-				ld = (float)Math.Sqrt(x4*x4+y4*y4+z4*z4);
+				ld = (float)Math.Sqrt((x4-x)*(x4-x)+(y4-y)*(y4-y)+(z4-z)*(z4-z));
 
 				if(MainOpenGl.typGrafiki != "morpho3d" && (Parametry3d.x_cut || Parametry3d.y_cut || Parametry3d.z_cut || Parametry3d.x_cut2 || Parametry3d.y_cut2 || Parametry3d.z_cut2))
 				{

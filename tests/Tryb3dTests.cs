@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Tao.OpenGl;
 using Xunit;
 using static Otwornice.Tests.Pomoc;
 
@@ -42,6 +43,13 @@ namespace Otwornice.Tests
                 double[] y = Enumerable.Range(0, p.GetLength(0)).Select(j => p[j, 1]).Append(0).ToArray();
                 Assert.Equal((x.Max() + x.Min()) / 2, f.parametry3d.centerX, 6);
                 Assert.Equal((y.Max() + y.Min()) / 2, f.parametry3d.centerY, 6);
+
+                //normalne rysowanej komory: jednostkowe od jej srodka, gdziekolwiek on lezy
+                Widok(f);
+                GeneracjaSfer3D.drawchamb(k[5].points, k[5].srodekX, k[5].srodekY, k[5].srodekZ);
+                float[] n = new float[4];
+                Gl.glGetFloatv(Gl.GL_CURRENT_NORMAL, n);
+                Assert.Equal(1.0, Odl(0, 0, 0, n[0], n[1], n[2]), 4);
             }
         }
 
