@@ -65,7 +65,7 @@ namespace Otwornice
 
 				var propertiesReader = new PropertiesReader(filename);
 
-				Otwornice.odrywanie2d = Convert.ToBoolean(propertiesReader.IniReadValue("OTWORNICE", "Odrywanie"));
+				var odrywanie = Convert.ToBoolean(propertiesReader.IniReadValue("OTWORNICE", "Odrywanie"));
 				parametry2d.liczba_kul = Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Ilosc_kul"));
 				parametry2d.randomTf = Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Losowy_Tf"));
 				parametry2d.randomRadius = Convert.ToInt16(propertiesReader.IniReadValue("OTWORNICE", "Losowy_promien"));
@@ -107,6 +107,7 @@ namespace Otwornice
 					Generate2dOGL.komory[i].wektorTfY = (float)Convert.ToDouble(propertiesReader.IniReadValue("OTWORNICE", "Kula" + i.ToString() + "_wektorTfY"));
 					Generate2dOGL.komory[i].beta = (float)Convert.ToDouble(propertiesReader.IniReadValue("OTWORNICE", "Kula" + i.ToString() + "_beta"));
 				}
+				Otwornice.odrywanie2d = odrywanie;//dopiero gdy caly plik sie wczytal
 
 				return true;
 			}

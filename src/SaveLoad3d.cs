@@ -77,7 +77,7 @@ namespace Otwornice
 
                 PropertiesReader ini = new PropertiesReader(filename);
 
-                Otwornice.odrywanie3d = Convert.ToBoolean(ini.IniReadValue("OTWORNICE", "Odrywanie"));
+                bool odrywanie = Convert.ToBoolean(ini.IniReadValue("OTWORNICE", "Odrywanie"));
                 parametry3d.liczba_kul = Convert.ToInt16(ini.IniReadValue("OTWORNICE", "Ilosc_kul"));
                 parametry3d.randomTf = Convert.ToInt16(ini.IniReadValue("OTWORNICE", "Losowy_Tf"));
                 parametry3d.randomRadius = Convert.ToInt16(ini.IniReadValue("OTWORNICE", "Losowy_promien"));
@@ -128,6 +128,7 @@ namespace Otwornice
                     Generate3dOGL.komory[i].beta = (float)Convert.ToDouble(ini.IniReadValue("OTWORNICE", "Kula" + i + "_beta"));
                     Generate3dOGL.komory[i].fi = (float)Convert.ToDouble(ini.IniReadValue("OTWORNICE", "Kula" + i + "_fi"));
                 }
+                Otwornice.odrywanie3d = odrywanie;//dopiero gdy caly plik sie wczytal
 
                 return true;
             }
