@@ -10,56 +10,58 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik = new FileStream(filename, FileMode.Create);
-                StreamWriter zapis = new StreamWriter(plik);
-
-                zapis.Write("; Otwornice - ustawienia dla trybu 3d\r\n");
-                zapis.Write("[OTWORNICE]\r\n");
-                zapis.Write("Ilosc_kul = " + parametry3d.liczba_kul.ToString() + "\r\n");
-                zapis.Write("Losowy_Tf = " + parametry3d.randomTf.ToString() + "\r\n");
-                zapis.Write("Losowy_promien = " + parametry3d.randomRadius.ToString() + "\r\n");
-                zapis.Write("Losowa_beta = " + parametry3d.randomBeta.ToString() + "\r\n");
-                zapis.Write("Losowe_fi = " + parametry3d.randomFi.ToString() + "\r\n");
-                zapis.Write("Losowy_kx = " + parametry3d.randomKx.ToString() + "\r\n");
-                zapis.Write("Losowy_ky = " + parametry3d.randomKy.ToString() + "\r\n");
-                zapis.Write("Losowy_kz = " + parametry3d.randomKz.ToString() + "\r\n");
-
-                zapis.Write("Tf = " + parametry3d.startTf.ToString() + "\r\n");
-                zapis.Write("Promien = " + parametry3d.startRadius.ToString() + "\r\n");
-                zapis.Write("Beta = " + parametry3d.startBeta.ToString() + "\r\n");
-                zapis.Write("Fi = " + parametry3d.startFi.ToString() + "\r\n");
-                zapis.Write("Kx = " + parametry3d.startKx.ToString() + "\r\n");
-                zapis.Write("Ky = " + parametry3d.startKy.ToString() + "\r\n");
-                zapis.Write("Kz = " + parametry3d.startKz.ToString() + "\r\n");
-
-                zapis.Write("Odrywanie = " + Otwornice.odrywanie3d.ToString() + "\r\n");
-
-                for (int i = 0; i < parametry3d.liczba_kul; i++)
+                using (FileStream plik = new FileStream(filename, FileMode.Create))
+                using (StreamWriter zapis = new StreamWriter(plik))
                 {
-                    zapis.Write("Kula" + i + "_zmiana_promienia = " + parametry3d.parametryKul3d[i].div_radius_length.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_zmiana_wektora = " + parametry3d.parametryKul3d[i].div_vector_length.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_kat_beta = " + parametry3d.parametryKul3d[i].alphaStopien.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_kat_fi = " + parametry3d.parametryKul3d[i].gammaStopien.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_kx = " + parametry3d.parametryKul3d[i].kx.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_ky = " + parametry3d.parametryKul3d[i].ky.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_kz = " + parametry3d.parametryKul3d[i].kz.ToString() + "\r\n");
 
-                    zapis.Write("Kula" + i + "_srodekX = " + Generate3dOGL.komory[i].srodekX.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_srodekY = " + Generate3dOGL.komory[i].srodekY.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_srodekZ = " + Generate3dOGL.komory[i].srodekZ.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_promien = " + Generate3dOGL.komory[i].promien.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_otwrX = " + Generate3dOGL.komory[i].otwrX.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_otwrY = " + Generate3dOGL.komory[i].otwrY.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_otwrZ = " + Generate3dOGL.komory[i].otwrZ.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_wektorTfX = " + Generate3dOGL.komory[i].wektorTfX.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_wektorTfY = " + Generate3dOGL.komory[i].wektorTfY.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_wektorTfZ = " + Generate3dOGL.komory[i].wektorTfZ.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_beta = " + Generate3dOGL.komory[i].beta.ToString() + "\r\n");
-                    zapis.Write("Kula" + i + "_fi = " + Generate3dOGL.komory[i].fi.ToString() + "\r\n");
+                    zapis.Write("; Otwornice - ustawienia dla trybu 3d\r\n");
+                    zapis.Write("[OTWORNICE]\r\n");
+                    zapis.Write("Ilosc_kul = " + parametry3d.liczba_kul.ToString() + "\r\n");
+                    zapis.Write("Losowy_Tf = " + parametry3d.randomTf.ToString() + "\r\n");
+                    zapis.Write("Losowy_promien = " + parametry3d.randomRadius.ToString() + "\r\n");
+                    zapis.Write("Losowa_beta = " + parametry3d.randomBeta.ToString() + "\r\n");
+                    zapis.Write("Losowe_fi = " + parametry3d.randomFi.ToString() + "\r\n");
+                    zapis.Write("Losowy_kx = " + parametry3d.randomKx.ToString() + "\r\n");
+                    zapis.Write("Losowy_ky = " + parametry3d.randomKy.ToString() + "\r\n");
+                    zapis.Write("Losowy_kz = " + parametry3d.randomKz.ToString() + "\r\n");
+
+                    zapis.Write("Tf = " + parametry3d.startTf.ToString() + "\r\n");
+                    zapis.Write("Promien = " + parametry3d.startRadius.ToString() + "\r\n");
+                    zapis.Write("Beta = " + parametry3d.startBeta.ToString() + "\r\n");
+                    zapis.Write("Fi = " + parametry3d.startFi.ToString() + "\r\n");
+                    zapis.Write("Kx = " + parametry3d.startKx.ToString() + "\r\n");
+                    zapis.Write("Ky = " + parametry3d.startKy.ToString() + "\r\n");
+                    zapis.Write("Kz = " + parametry3d.startKz.ToString() + "\r\n");
+
+                    zapis.Write("Odrywanie = " + Otwornice.odrywanie3d.ToString() + "\r\n");
+
+                    for (int i = 0; i < parametry3d.liczba_kul; i++)
+                    {
+                        zapis.Write("Kula" + i + "_zmiana_promienia = " + parametry3d.parametryKul3d[i].div_radius_length.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_zmiana_wektora = " + parametry3d.parametryKul3d[i].div_vector_length.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_kat_beta = " + parametry3d.parametryKul3d[i].alphaStopien.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_kat_fi = " + parametry3d.parametryKul3d[i].gammaStopien.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_kx = " + parametry3d.parametryKul3d[i].kx.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_ky = " + parametry3d.parametryKul3d[i].ky.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_kz = " + parametry3d.parametryKul3d[i].kz.ToString() + "\r\n");
+
+                        zapis.Write("Kula" + i + "_srodekX = " + Generate3dOGL.komory[i].srodekX.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_srodekY = " + Generate3dOGL.komory[i].srodekY.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_srodekZ = " + Generate3dOGL.komory[i].srodekZ.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_promien = " + Generate3dOGL.komory[i].promien.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_otwrX = " + Generate3dOGL.komory[i].otwrX.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_otwrY = " + Generate3dOGL.komory[i].otwrY.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_otwrZ = " + Generate3dOGL.komory[i].otwrZ.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_wektorTfX = " + Generate3dOGL.komory[i].wektorTfX.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_wektorTfY = " + Generate3dOGL.komory[i].wektorTfY.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_wektorTfZ = " + Generate3dOGL.komory[i].wektorTfZ.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_beta = " + Generate3dOGL.komory[i].beta.ToString() + "\r\n");
+                        zapis.Write("Kula" + i + "_fi = " + Generate3dOGL.komory[i].fi.ToString() + "\r\n");
+                    }
+
+                    zapis.Close();
+                    plik.Close();
                 }
-
-                zapis.Close();
-                plik.Close();
             }
             catch
             {
@@ -145,149 +147,151 @@ namespace Otwornice
         {
             try
             {
-                FileStream plik = new FileStream(filename, FileMode.Create);
-                StreamWriter zapis = new StreamWriter(plik);
+                using (FileStream plik = new FileStream(filename, FileMode.Create))
+                using (StreamWriter zapis = new StreamWriter(plik))
+                {
 
-                zapis.Write("; Otwornice - ustawienia dla trybu Morfo3d\r\n");
-                zapis.Write("[OTWORNICE]\r\n");
-                zapis.Write("Ilosc_os_X = " + Morfo3d2.osX.ToString() + "\r\n");
-                zapis.Write("Ilosc_os_Y = " + Morfo3d2.osY.ToString() + "\r\n");
-                zapis.Write("Odrywanie = " + Otwornice.odrywanie3d.ToString() + "\r\n");
+                    zapis.Write("; Otwornice - ustawienia dla trybu Morfo3d\r\n");
+                    zapis.Write("[OTWORNICE]\r\n");
+                    zapis.Write("Ilosc_os_X = " + Morfo3d2.osX.ToString() + "\r\n");
+                    zapis.Write("Ilosc_os_Y = " + Morfo3d2.osY.ToString() + "\r\n");
+                    zapis.Write("Odrywanie = " + Otwornice.odrywanie3d.ToString() + "\r\n");
 
-                zapis.Write("Liczba_komor = " + Morfo3d2.liczbaKomor.ToString() + "\r\n");
+                    zapis.Write("Liczba_komor = " + Morfo3d2.liczbaKomor.ToString() + "\r\n");
                 
-                switch (Morfo3d2.typX)
-                {
-                    case "TF":
-                        zapis.Write("Typ_os_X = 1\r\n");
-                        break;
-                    case "GF":
-                        zapis.Write("Typ_os_X = 2\r\n");
-                        break;
-                    case "∆φ":
-                        zapis.Write("Typ_os_X = 3\r\n");
-                        break;
-                    case "∆β":
-                        zapis.Write("Typ_os_X = 4\r\n");
-                        break;
-                    case "Kx":
-                        zapis.Write("Typ_os_X = 5\r\n");
-                        break;
-                    case "Ky":
-                        zapis.Write("Typ_os_X = 6\r\n");
-                        break;
-                    case "Kz":
-                        zapis.Write("Typ_os_X = 7\r\n");
-                        break;
-                }
-
-                switch (Morfo3d2.typY)
-                {
-                    case "TF":
-                        zapis.Write("Typ_os_Y = 1\r\n");
-                        break;
-                    case "GF":
-                        zapis.Write("Typ_os_Y = 2\r\n");
-                        break;
-                    case "∆φ":
-                        zapis.Write("Typ_os_Y = 3\r\n");
-                        break;
-                    case "∆β":
-                        zapis.Write("Typ_os_Y = 4\r\n");
-                        break;
-                    case "Kx":
-                        zapis.Write("Typ_os_Y = 5\r\n");
-                        break;
-                    case "Ky":
-                        zapis.Write("Typ_os_Y = 6\r\n");
-                        break;
-                    case "Kz":
-                        zapis.Write("Typ_os_Y = 7\r\n");
-                        break;
-                }
-
-                zapis.Write("StartTf = " + Morfo3d2.startTf.ToString() + "\r\n");
-                zapis.Write("StartPromien = " + Morfo3d2.startPromien.ToString() + "\r\n");
-                zapis.Write("StartBeta = " + Morfo3d2.startBeta.ToString() + "\r\n");
-                zapis.Write("StartFi = " + Morfo3d2.startFi.ToString() + "\r\n");
-                zapis.Write("StartKx = " + Morfo3d2.startKx.ToString() + "\r\n");
-                zapis.Write("StartKy = " + Morfo3d2.startKy.ToString() + "\r\n");
-                zapis.Write("StartKz = " + Morfo3d2.startKz.ToString() + "\r\n");
-                zapis.Write("KrokX = " + Morfo3d2.krokX.ToString() + "\r\n");
-                zapis.Write("KrokY = " + Morfo3d2.krokY.ToString() + "\r\n");
-
-
-                for (int i = 0; i < Morfo3d2.osX; i++)
-                {
-                    for (int j = 0; j < Morfo3d2.osY; j++)
+                    switch (Morfo3d2.typX)
                     {
-                        zapis.Write("\r\n[PRZESTRZEN_" + i + "_" + j + "]\r\n");
+                        case "TF":
+                            zapis.Write("Typ_os_X = 1\r\n");
+                            break;
+                        case "GF":
+                            zapis.Write("Typ_os_X = 2\r\n");
+                            break;
+                        case "∆φ":
+                            zapis.Write("Typ_os_X = 3\r\n");
+                            break;
+                        case "∆β":
+                            zapis.Write("Typ_os_X = 4\r\n");
+                            break;
+                        case "Kx":
+                            zapis.Write("Typ_os_X = 5\r\n");
+                            break;
+                        case "Ky":
+                            zapis.Write("Typ_os_X = 6\r\n");
+                            break;
+                        case "Kz":
+                            zapis.Write("Typ_os_X = 7\r\n");
+                            break;
+                    }
+
+                    switch (Morfo3d2.typY)
+                    {
+                        case "TF":
+                            zapis.Write("Typ_os_Y = 1\r\n");
+                            break;
+                        case "GF":
+                            zapis.Write("Typ_os_Y = 2\r\n");
+                            break;
+                        case "∆φ":
+                            zapis.Write("Typ_os_Y = 3\r\n");
+                            break;
+                        case "∆β":
+                            zapis.Write("Typ_os_Y = 4\r\n");
+                            break;
+                        case "Kx":
+                            zapis.Write("Typ_os_Y = 5\r\n");
+                            break;
+                        case "Ky":
+                            zapis.Write("Typ_os_Y = 6\r\n");
+                            break;
+                        case "Kz":
+                            zapis.Write("Typ_os_Y = 7\r\n");
+                            break;
+                    }
+
+                    zapis.Write("StartTf = " + Morfo3d2.startTf.ToString() + "\r\n");
+                    zapis.Write("StartPromien = " + Morfo3d2.startPromien.ToString() + "\r\n");
+                    zapis.Write("StartBeta = " + Morfo3d2.startBeta.ToString() + "\r\n");
+                    zapis.Write("StartFi = " + Morfo3d2.startFi.ToString() + "\r\n");
+                    zapis.Write("StartKx = " + Morfo3d2.startKx.ToString() + "\r\n");
+                    zapis.Write("StartKy = " + Morfo3d2.startKy.ToString() + "\r\n");
+                    zapis.Write("StartKz = " + Morfo3d2.startKz.ToString() + "\r\n");
+                    zapis.Write("KrokX = " + Morfo3d2.krokX.ToString() + "\r\n");
+                    zapis.Write("KrokY = " + Morfo3d2.krokY.ToString() + "\r\n");
 
 
-                        zapis.Write("Ilosc_kul = " + Morfo3d2.parametry3d[i, j].liczba_kul.ToString() + "\r\n");
-
-                        zapis.Write("Losowy_Tf = " + Morfo3d2.parametry3d[i, j].randomTf.ToString() + "\r\n");
-                        zapis.Write("Losowy_promien = " + Morfo3d2.parametry3d[i, j].randomRadius.ToString() + "\r\n");
-                        zapis.Write("Losowa_beta = " + Morfo3d2.parametry3d[i, j].randomBeta.ToString() + "\r\n");
-                        zapis.Write("Losowe_fi = " + Morfo3d2.parametry3d[i, j].randomFi.ToString() + "\r\n");
-                        zapis.Write("Losowy_kx = " + Morfo3d2.parametry3d[i, j].randomKx.ToString() + "\r\n");
-                        zapis.Write("Losowy_ky = " + Morfo3d2.parametry3d[i, j].randomKy.ToString() + "\r\n");
-                        zapis.Write("Losowy_kz = " + Morfo3d2.parametry3d[i, j].randomKz.ToString() + "\r\n");
-
-
-                        zapis.Write("Tf = " + Morfo3d2.parametry3d[i, j].startTf.ToString() + "\r\n");
-                        zapis.Write("Promien = " + Morfo3d2.parametry3d[i, j].startRadius.ToString() + "\r\n");
-                        zapis.Write("Beta = " + Morfo3d2.parametry3d[i, j].startBeta.ToString() + "\r\n");
-                        zapis.Write("Fi = " + Morfo3d2.parametry3d[i, j].startFi.ToString() + "\r\n");
-                        zapis.Write("Kx = " + Morfo3d2.parametry3d[i, j].startKx.ToString() + "\r\n");
-                        zapis.Write("Ky = " + Morfo3d2.parametry3d[i, j].startKy.ToString() + "\r\n");
-                        zapis.Write("Kz = " + Morfo3d2.parametry3d[i, j].startKz.ToString() + "\r\n");
-
-                        zapis.Write("RotX = " + Morfo3d2OGL.rot[i, j].X + "\r\n");
-                        zapis.Write("RotY = " + Morfo3d2OGL.rot[i, j].Y + "\r\n");
-                        zapis.Write("RotZ = " + Morfo3d2OGL.rot[i, j].Z + "\r\n");
-
-                        for (int k = 0; k < Morfo3d2.parametry3d[i, j].liczba_kul; k++)
-
+                    for (int i = 0; i < Morfo3d2.osX; i++)
+                    {
+                        for (int j = 0; j < Morfo3d2.osY; j++)
                         {
-                            zapis.Write("Kula" + k + "_zmiana_promienia = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].div_radius_length.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_zmiana_wektora = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].div_vector_length.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_kat_beta = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].alphaStopien.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_kat_fi = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].gammaStopien.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_kx = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].kx.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_ky = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].ky.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_kz = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].kz.ToString() + "\r\n");
+                            zapis.Write("\r\n[PRZESTRZEN_" + i + "_" + j + "]\r\n");
 
-                            zapis.Write("Kula" + k + "_srodekX = " + Morfo3d2.komory3d[i, j][k].srodekX.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_srodekY = " + Morfo3d2.komory3d[i, j][k].srodekY.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_srodekZ = " + Morfo3d2.komory3d[i, j][k].srodekZ.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_promien = " + Morfo3d2.komory3d[i, j][k].promien.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_otwrX = " + Morfo3d2.komory3d[i, j][k].otwrX.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_otwrY = " + Morfo3d2.komory3d[i, j][k].otwrY.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_otwrZ = " + Morfo3d2.komory3d[i, j][k].otwrZ.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_wektorTfX = " + Morfo3d2.komory3d[i, j][k].wektorTfX.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_wektorTfY = " + Morfo3d2.komory3d[i, j][k].wektorTfY.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_wektorTfZ = " + Morfo3d2.komory3d[i, j][k].wektorTfZ.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_beta = " + Morfo3d2.komory3d[i, j][k].beta.ToString() + "\r\n");
-                            zapis.Write("Kula" + k + "_fi = " + Morfo3d2.komory3d[i, j][k].fi.ToString() + "\r\n");
+
+                            zapis.Write("Ilosc_kul = " + Morfo3d2.parametry3d[i, j].liczba_kul.ToString() + "\r\n");
+
+                            zapis.Write("Losowy_Tf = " + Morfo3d2.parametry3d[i, j].randomTf.ToString() + "\r\n");
+                            zapis.Write("Losowy_promien = " + Morfo3d2.parametry3d[i, j].randomRadius.ToString() + "\r\n");
+                            zapis.Write("Losowa_beta = " + Morfo3d2.parametry3d[i, j].randomBeta.ToString() + "\r\n");
+                            zapis.Write("Losowe_fi = " + Morfo3d2.parametry3d[i, j].randomFi.ToString() + "\r\n");
+                            zapis.Write("Losowy_kx = " + Morfo3d2.parametry3d[i, j].randomKx.ToString() + "\r\n");
+                            zapis.Write("Losowy_ky = " + Morfo3d2.parametry3d[i, j].randomKy.ToString() + "\r\n");
+                            zapis.Write("Losowy_kz = " + Morfo3d2.parametry3d[i, j].randomKz.ToString() + "\r\n");
+
+
+                            zapis.Write("Tf = " + Morfo3d2.parametry3d[i, j].startTf.ToString() + "\r\n");
+                            zapis.Write("Promien = " + Morfo3d2.parametry3d[i, j].startRadius.ToString() + "\r\n");
+                            zapis.Write("Beta = " + Morfo3d2.parametry3d[i, j].startBeta.ToString() + "\r\n");
+                            zapis.Write("Fi = " + Morfo3d2.parametry3d[i, j].startFi.ToString() + "\r\n");
+                            zapis.Write("Kx = " + Morfo3d2.parametry3d[i, j].startKx.ToString() + "\r\n");
+                            zapis.Write("Ky = " + Morfo3d2.parametry3d[i, j].startKy.ToString() + "\r\n");
+                            zapis.Write("Kz = " + Morfo3d2.parametry3d[i, j].startKz.ToString() + "\r\n");
+
+                            zapis.Write("RotX = " + Morfo3d2OGL.rot[i, j].X + "\r\n");
+                            zapis.Write("RotY = " + Morfo3d2OGL.rot[i, j].Y + "\r\n");
+                            zapis.Write("RotZ = " + Morfo3d2OGL.rot[i, j].Z + "\r\n");
+
+                            for (int k = 0; k < Morfo3d2.parametry3d[i, j].liczba_kul; k++)
+
+                            {
+                                zapis.Write("Kula" + k + "_zmiana_promienia = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].div_radius_length.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_zmiana_wektora = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].div_vector_length.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_kat_beta = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].alphaStopien.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_kat_fi = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].gammaStopien.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_kx = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].kx.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_ky = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].ky.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_kz = " + Morfo3d2.parametry3d[i, j].parametryKul3d[k].kz.ToString() + "\r\n");
+
+                                zapis.Write("Kula" + k + "_srodekX = " + Morfo3d2.komory3d[i, j][k].srodekX.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_srodekY = " + Morfo3d2.komory3d[i, j][k].srodekY.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_srodekZ = " + Morfo3d2.komory3d[i, j][k].srodekZ.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_promien = " + Morfo3d2.komory3d[i, j][k].promien.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_otwrX = " + Morfo3d2.komory3d[i, j][k].otwrX.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_otwrY = " + Morfo3d2.komory3d[i, j][k].otwrY.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_otwrZ = " + Morfo3d2.komory3d[i, j][k].otwrZ.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_wektorTfX = " + Morfo3d2.komory3d[i, j][k].wektorTfX.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_wektorTfY = " + Morfo3d2.komory3d[i, j][k].wektorTfY.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_wektorTfZ = " + Morfo3d2.komory3d[i, j][k].wektorTfZ.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_beta = " + Morfo3d2.komory3d[i, j][k].beta.ToString() + "\r\n");
+                                zapis.Write("Kula" + k + "_fi = " + Morfo3d2.komory3d[i, j][k].fi.ToString() + "\r\n");
+                            }
                         }
                     }
-                }
 
-                for (int i = 0; i < Morfo3d2.osX; i++)
-                {
-                    zapis.Write("[OPIS_X_" + i + "]\r\n");
-                    zapis.Write("Opis = " + Morfo3d2.opisyX[i] + "\r\n");
-                }
+                    for (int i = 0; i < Morfo3d2.osX; i++)
+                    {
+                        zapis.Write("[OPIS_X_" + i + "]\r\n");
+                        zapis.Write("Opis = " + Morfo3d2.opisyX[i] + "\r\n");
+                    }
 
-                for (int j = 0; j < Morfo3d2.osY; j++)
-                {
-                    zapis.Write("[OPIS_Y_" + j + "]\r\n");
-                    zapis.Write("Opis = " + Morfo3d2.opisyY[j] + "\r\n");
-                }
+                    for (int j = 0; j < Morfo3d2.osY; j++)
+                    {
+                        zapis.Write("[OPIS_Y_" + j + "]\r\n");
+                        zapis.Write("Opis = " + Morfo3d2.opisyY[j] + "\r\n");
+                    }
 
-                zapis.Close();
-                plik.Close();
+                    zapis.Close();
+                    plik.Close();
+                }
             }
             catch
             {
