@@ -57,7 +57,8 @@ namespace Otwornice
            Bitmap image1 = new Bitmap(nazwa);
            image1.RotateFlip(RotateFlipType.Rotate180FlipX);
            currentTex = gdzie;
-           Gl.glGenTextures(1, out texture[gdzie]);
+           if (texture[gdzie] == 0)//nazwa tekstury raz, potem tylko nowy obraz
+               Gl.glGenTextures(1, out texture[gdzie]);
            Gl.glBindTexture(Gl.GL_TEXTURE_2D, texture[currentTex]);
 
            BitmapData bitmapdata;

@@ -106,12 +106,14 @@ namespace Otwornice.Tests
                     return r / (r + reszta);
                 }
 
+                int nazwa = Generate3dOGL.texture[0];
                 Generate3dOGL.changeTexture(tekstura);//jak button6 po swoim oknie
                 Generate3dOGL.textureName = tekstura;
                 Assert.True(Czerwien() > 0.9);
 
                 Klik(f, "button7");
                 Assert.True(Czerwien() < 0.6);
+                Assert.Equal(nazwa, Generate3dOGL.texture[0]);//ta sama tekstura, nie nowa przy kazdej zmianie
             }
             File.Delete(tekstura);
             File.Delete(zrzut);
