@@ -152,13 +152,13 @@ namespace Otwornice
             if (mButton == 1)    //obroty
             {
                 rot -= (mOldY - y);
-                clamp(rot);
+                clamp(ref rot);
             }
             mOldX = x;
             mOldY = y;
         }
 
-        public static void clamp(float v)
+        public static void clamp(ref float v)
         {
             if (v > 360)
                 v = 0;

@@ -326,13 +326,13 @@ namespace Otwornice
 					for(int i=0; i<Morfo2d2.osX; i++)
 					{
 						rot[i,j]-=(mOldY - y);
-						clamp(rot[i,j]);
+						clamp(ref rot[i,j]);
 					}//for
 
 			if (mButton == 1 && wyswietlaniePojedyncze)
 			{
 				rot[(int)przestrzenDoPokazania.X,(int)przestrzenDoPokazania.Y]+=(mOldY - y);
-				clamp(rot[(int)przestrzenDoPokazania.X,(int)przestrzenDoPokazania.Y]);
+				clamp(ref rot[(int)przestrzenDoPokazania.X,(int)przestrzenDoPokazania.Y]);
 			}//if
 
 			if (mButton == 5) 
@@ -362,7 +362,7 @@ namespace Otwornice
 		}//glutMotion
 
 
-		public static void clamp(float v)
+		public static void clamp(ref float v)
 		{
 			if(v>360 || v<-360)
 				v = 0;

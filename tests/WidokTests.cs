@@ -75,6 +75,31 @@ namespace Otwornice.Tests
         }
 
         [Fact]
+        public void LeftDragPastAFullTurnWrapsTheRotationIn2dViews()
+        {
+            using (Otwornice f = NowyFormularz())
+            {
+                Widok(f);
+                Klik(f, "button8");
+                Generate2dOGL.glutMouse(Glut.GLUT_LEFT_BUTTON, Glut.GLUT_DOWN, 0, 0);
+                Generate2dOGL.glutMotion(0, 400);
+                Generate2dOGL.glutMouse(Glut.GLUT_LEFT_BUTTON, Glut.GLUT_UP, 0, 400);
+                Assert.Equal(0, Generate2dOGL.rot);
+
+                Klik(f, "button17");
+                MainOpenGl.display();
+                Morfo2d2OGL.przestrzenDoPokazania = new Srodek(1, 1);//wybrany model
+                Morfo2d2OGL.wyswietlaniePojedyncze = true;
+                Morfo2d2OGL.glutMouse(Glut.GLUT_LEFT_BUTTON, Glut.GLUT_DOWN, 0, 400);
+                Morfo2d2OGL.glutMotion(0, 0);
+                Morfo2d2OGL.glutMouse(Glut.GLUT_LEFT_BUTTON, Glut.GLUT_UP, 0, 0);
+                Morfo2d2OGL.wyswietlaniePojedyncze = false;
+                Assert.Equal(0, Morfo2d2OGL.rot[1, 1]);
+                Assert.Equal(90, Morfo2d2OGL.rot[0, 1]);
+            }
+        }
+
+        [Fact]
         public void SelectedTextureColoursTheModelUntilTextureReset()
         {
             string plik = Path.GetTempFileName();
