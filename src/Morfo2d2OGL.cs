@@ -254,7 +254,7 @@ namespace Otwornice
 						odsuniecieY-=1;
 					break;
 				case 92: // \
-					if(odsuniecieOpisowX>=0)
+					if(odsuniecieOpisowX>0)
 					    odsuniecieOpisowX-=0.5;
 					break;
 			}//switch

@@ -247,7 +247,7 @@ namespace Otwornice
                     if (odsuniecieOpisowY > 0) odsuniecieOpisowY -= 0.5;
                     break;
                 case 92:
-                    if (odsuniecieOpisowX >= 0)odsuniecieOpisowX -= 0.5;
+                    if (odsuniecieOpisowX > 0)odsuniecieOpisowX -= 0.5;
                     break;
                 case 61:
                     if (odsuniecieX > 1) odsuniecieX--;

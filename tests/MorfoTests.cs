@@ -138,6 +138,19 @@ namespace Otwornice.Tests
         }
 
         [Fact]
+        public void BackslashMovesTheLabelsBackNoFurtherThanZero()
+        {
+            Morfo3d2OGL.keyboard(39, 0, 0);// '
+            Morfo3d2OGL.keyboard(92, 0, 0);// \
+            Morfo3d2OGL.keyboard(92, 0, 0);
+            Assert.Equal(0, Morfo3d2OGL.odsuniecieOpisowX);
+            Morfo2d2OGL.keyboard(39, 0, 0);
+            Morfo2d2OGL.keyboard(92, 0, 0);
+            Morfo2d2OGL.keyboard(92, 0, 0);
+            Assert.Equal(0, Morfo2d2OGL.odsuniecieOpisowX);
+        }
+
+        [Fact]
         public void Morfo2dGridFollowsStartPlusIndexTimesStepOnEachAxis()
         {
             using (Otwornice f = NowyFormularz())
